@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -33,7 +32,7 @@ namespace Hyper_Calculator
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(Resource.Layout.Memoire, container, false);
+            View view = inflater.Inflate(Resource.Layout.affichememForm, container, false);
             cnt = container.Context;
             memTableau = view.FindViewById<TableLayout>(Resource.Id.tableM);
             // Clears any rows left in the layout before the table is rebuilt.

@@ -18,7 +18,7 @@ namespace Hyper_Calculator
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Passing false lets the fragment manager attach the view to container itself.
-            View view = inflater.Inflate(Resource.Layout.Aide, container, false);
+            View view = inflater.Inflate(Resource.Layout.aideForm, container, false);
             return view;
         }
     }

@@ -387,7 +387,7 @@ namespace Hyper_Calculator
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(Resource.Layout.Gauss, container, false);
+            View view = inflater.Inflate(Resource.Layout.gaussForm, container, false);
            
             //Récupérer valeurs form view saisies par l'utilisateur
             cnt = container.Context;
@@ -609,7 +609,7 @@ namespace Hyper_Calculator
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(Resource.Layout.info, container, false);
+            View view = inflater.Inflate(Resource.Layout.infoForm, container, false);
             return view;
         }
     }

@@ -6,8 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Android.Text;
-using Android.Text.Method;
 using Android.Graphics;
 
 namespace Hyper_Calculator

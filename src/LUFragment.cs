@@ -31,7 +31,7 @@ namespace Hyper_Calculator
 		{
             // Inflate the layout for this fragment
 
-            View view = inflater.Inflate(Resource.Layout.layout_LU, container, false);
+            View view = inflater.Inflate(Resource.Layout.LUForm, container, false);
             this.cnt = container.Context;
             // la taille de la matrice
             EditText textBoxInc = view.FindViewById<EditText>(Resource.Id.txt1);

@@ -8,7 +8,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
-using System.Diagnostics;
 using System.IO;
 
 namespace Hyper_Calculator
@@ -49,7 +48,7 @@ namespace Hyper_Calculator
             // or FindViewById until it has run.
             base.OnCreate(bundle);
             // Set our view from the "main" layout resource
-            SetContentView(Resource.Layout.main);
+            SetContentView(Resource.Layout.Main);
 
             //buttons links
             Toolbar tool = FindViewById<Toolbar>(Resource.Id.toolbar);

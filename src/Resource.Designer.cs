@@ -21,17 +21,47 @@ namespace Hyper_Calculator {
 			
 			public const int AngleList = 2131034123;
 			
+			public const int Base = 2131034129;
+			
 			public const int BaseArivList = 2131034114;
+			
+			public const int BaseArrivee = 2131034130;
 			
 			public const int BaseDepList = 2131034113;
 			
+			public const int Bits = 2131034131;
+			
 			public const int BitsList = 2131034112;
+			
+			public const int ConversionAngle = 2131034132;
+			
+			public const int ConversionDonnéesInf = 2131034133;
+			
+			public const int ConversionEnergie = 2131034134;
+			
+			public const int ConversionLongueur = 2131034135;
+			
+			public const int ConversionMasse = 2131034136;
+			
+			public const int ConversionPression = 2131034137;
+			
+			public const int ConversionSurface = 2131034138;
+			
+			public const int ConversionTemperature = 2131034139;
+			
+			public const int ConversionTemps = 2131034140;
+			
+			public const int ConversionVitesse = 2131034141;
+			
+			public const int ConversionVolume = 2131034142;
 			
 			public const int DonnéesList = 2131034126;
 			
 			public const int EnergieList = 2131034124;
 			
 			public const int ErrorList = 2131034128;
+			
+			public const int ErrorTypeNames = 2131034143;
 			
 			public const int HeureList = 2131034127;
 			
@@ -52,6 +82,18 @@ namespace Hyper_Calculator {
 			public const int VitesseList = 2131034121;
 			
 			public const int VolumeList = 2131034122;
+			
+			public const int criteres_array = 2131034144;
+			
+			public const int errorType = 2131034145;
+			
+			public const int error_array = 2131034146;
+			
+			public const int managError = 2131034147;
+			
+			public const int planets_array = 2131034148;
+			
+			public const int signe00 = 2131034149;
 			
 			private Array() {
 			}
@@ -89,6 +131,54 @@ namespace Hyper_Calculator {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
+			public const int AccesInterdit = 2130837541;
+			
+			public const int Alerte = 2130837542;
+			
+			public const int Attention = 2130837543;
+			
+			public const int Attentionsech = 2130837544;
+			
+			public const int CercleTrigo = 2130837545;
+			
+			public const int Cube = 2130837546;
+			
+			public const int DefLim = 2130837547;
+			
+			public const int Definir = 2130837548;
+			
+			public const int DerivFonction = 2130837549;
+			
+			public const int DerivNombre = 2130837550;
+			
+			public const int DrawableRuban = 2130837551;
+			
+			public const int EquationTrigo = 2130837552;
+			
+			public const int Identite = 2130837553;
+			
+			public const int Information2 = 2130837554;
+			
+			public const int MessageErr = 2130837555;
+			
+			public const int PlanVecteur = 2130837556;
+			
+			public const int PointVecteur = 2130837557;
+			
+			public const int Rectangle = 2130837558;
+			
+			public const int Sphere = 2130837559;
+			
+			public const int TextBoxResultat = 2130837560;
+			
+			public const int TextBoxResultatFond = 2130837561;
+			
+			public const int TheoreLim = 2130837562;
+			
+			public const int Triangle = 2130837563;
+			
+			public const int ab_title = 2130837564;
+			
 			public const int aide002 = 2130837504;
 			
 			public const int aide01 = 2130837505;
@@ -100,6 +190,12 @@ namespace Hyper_Calculator {
 			public const int aires02 = 2130837508;
 			
 			public const int AvertissementIcon = 2130837509;
+			
+			public const int alerte = 2130837565;
+			
+			public const int attention2 = 2130837566;
+			
+			public const int biiig_warn01 = 2130837567;
 			
 			public const int border = 2130837510;
 			
@@ -117,17 +213,31 @@ namespace Hyper_Calculator {
 			
 			public const int button_border3 = 2130837517;
 			
+			public const int cellule = 2130837568;
+			
+			public const int cod = 2130837569;
+			
+			public const int colle = 2130837570;
+			
 			public const int flecheDroit = 2130837518;
 			
 			public const int flecheGauche = 2130837519;
 			
 			public const int Icon = 2130837520;
 			
+			public const int ic_Danger = 2130837571;
+			
+			public const int ic_menu_info_details = 2130837572;
+			
+			public const int icon = 2130837573;
+			
 			public const int icon_affichage = 2130837521;
 			
 			public const int icon_outils = 2130837522;
 			
 			public const int icon_parametres = 2130837523;
+			
+			public const int info = 2130837574;
 			
 			public const int info_icon = 2130837524;
 			
@@ -147,6 +257,12 @@ namespace Hyper_Calculator {
 			
 			public const int question = 2130837532;
 			
+			public const int signApou = 2130837575;
+			
+			public const int signApout = 2130837576;
+			
+			public const int tete_page = 2130837577;
+			
 			public const int trigo01 = 2130837533;
 			
 			public const int trigo02 = 2130837534;
@@ -155,6 +271,8 @@ namespace Hyper_Calculator {
 			
 			public const int trigo04 = 2130837536;
 			
+			public const int txtbx = 2130837578;
+			
 			public const int vecteurs01 = 2130837537;
 			
 			public const int vecteurs02 = 2130837538;
@@ -162,6 +280,8 @@ namespace Hyper_Calculator {
 			public const int volumes01 = 2130837539;
 			
 			public const int volumes02 = 2130837540;
+			
+			public const int warning = 2130837579;
 			
 			private Drawable() {
 			}
@@ -173,9 +293,119 @@ namespace Hyper_Calculator {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
+			public const int B_G10 = 2131296548;
+			
+			public const int B_G11 = 2131296549;
+			
+			public const int B_G12 = 2131296550;
+			
+			public const int B_G13 = 2131296551;
+			
+			public const int B_G14 = 2131296552;
+			
+			public const int B_G15 = 2131296553;
+			
+			public const int B_G16 = 2131296554;
+			
+			public const int B_G17 = 2131296555;
+			
+			public const int B_G20 = 2131296556;
+			
+			public const int B_G21 = 2131296557;
+			
 			public const int Barre01 = 2131296498;
 			
 			public const int Barre02 = 2131296504;
+			
+			public const int Button0 = 2131296558;
+			
+			public const int Button1 = 2131296559;
+			
+			public const int Button2 = 2131296560;
+			
+			public const int Button3 = 2131296561;
+			
+			public const int Button4 = 2131296562;
+			
+			public const int Button5 = 2131296563;
+			
+			public const int Button6 = 2131296564;
+			
+			public const int Button7 = 2131296565;
+			
+			public const int Button8 = 2131296566;
+			
+			public const int Button9 = 2131296567;
+			
+			public const int ButtonAcc = 2131296568;
+			
+			public const int ButtonAsin = 2131296569;
+			
+			public const int ButtonAtan = 2131296570;
+			
+			public const int ButtonChy = 2131296571;
+			
+			public const int ButtonCos = 2131296572;
+			
+			public const int ButtonDelete = 2131296573;
+			
+			public const int ButtonDiv = 2131296574;
+			
+			public const int ButtonE = 2131296575;
+			
+			public const int ButtonExpo = 2131296576;
+			
+			public const int ButtonFactoriel = 2131296577;
+			
+			public const int ButtonLn = 2131296578;
+			
+			public const int ButtonLog = 2131296579;
+			
+			public const int ButtonMoins = 2131296580;
+			
+			public const int ButtonMulti = 2131296581;
+			
+			public const int ButtonParFerme = 2131296582;
+			
+			public const int ButtonParOuvre = 2131296583;
+			
+			public const int ButtonPi = 2131296584;
+			
+			public const int ButtonPlus = 2131296585;
+			
+			public const int ButtonPuissance = 2131296586;
+			
+			public const int ButtonRac = 2131296587;
+			
+			public const int ButtonRetourUp = 2131296588;
+			
+			public const int ButtonShy = 2131296589;
+			
+			public const int ButtonSin = 2131296590;
+			
+			public const int ButtonTan = 2131296591;
+			
+			public const int ButtonThy = 2131296592;
+			
+			public const int ButtonValider = 2131296593;
+			
+			public const int ButtonVirgule = 2131296594;
+			
+			public const int ButtonX = 2131296595;
+			
+			public const int Diviser = 2131296596;
+			
+			public const int E = 2131296597;
+			
+			public const int Exclamation = 2131296598;
+			
+			public const int LabelY = 2131296599;
+			
+			public const int Moins = 2131296600;
+			
+			public const int ParenFerm = 2131296601;
+			
+			public const int ParenOuv = 2131296602;
 			
 			public const int PlaceDaffichage = 2131296452;
 			
@@ -193,13 +423,207 @@ namespace Hyper_Calculator {
 			
 			public const int TableauDUAL = 2131296503;
 			
+			public const int TextBoxOpération = 2131296603;
+			
+			public const int TextBoxReponse = 2131296604;
+			
 			public const int TextInc = 2131296406;
 			
 			public const int TextInconnus = 2131296401;
 			
+			public const int acollade = 2131296605;
+			
+			public const int add = 2131296606;
+			
 			public const int affichagePanel = 2131296414;
 			
+			public const int aidebt = 2131296607;
+			
+			public const int algobt = 2131296608;
+			
+			public const int algobt2 = 2131296609;
+			
+			public const int algobt3 = 2131296610;
+			
+			public const int algobt4 = 2131296611;
+			
+			public const int algobt5 = 2131296612;
+			
+			public const int algobt6 = 2131296613;
+			
+			public const int algobt7 = 2131296614;
+			
+			public const int algobt8 = 2131296615;
+			
+			public const int analyseBt = 2131296616;
+			
 			public const int analysePanel = 2131296427;
+			
+			public const int barreInferieur = 2131296617;
+			
+			public const int barreInferieurDual = 2131296618;
+			
+			public const int begenResultNewton = 2131296619;
+			
+			public const int bouton_egal = 2131296620;
+			
+			public const int brace = 2131296621;
+			
+			public const int btn0 = 2131296622;
+			
+			public const int btn1 = 2131296623;
+			
+			public const int btn2 = 2131296624;
+			
+			public const int btn3 = 2131296625;
+			
+			public const int btn4 = 2131296626;
+			
+			public const int btn5 = 2131296627;
+			
+			public const int btn6 = 2131296628;
+			
+			public const int btn7 = 2131296629;
+			
+			public const int btn8 = 2131296630;
+			
+			public const int btn9 = 2131296631;
+			
+			public const int btnArcCos = 2131296632;
+			
+			public const int btnArcSin = 2131296633;
+			
+			public const int btnArcTan = 2131296634;
+			
+			public const int btnCE = 2131296635;
+			
+			public const int btnCos = 2131296636;
+			
+			public const int btnCosH = 2131296637;
+			
+			public const int btnDelet = 2131296638;
+			
+			public const int btnDiv = 2131296639;
+			
+			public const int btnEgal = 2131296640;
+			
+			public const int btnExcla = 2131296641;
+			
+			public const int btnExp = 2131296642;
+			
+			public const int btnExpo = 2131296643;
+			
+			public const int btnFdiviser = 2131296644;
+			
+			public const int btnFn1 = 2131296645;
+			
+			public const int btnFn2 = 2131296646;
+			
+			public const int btnFn3 = 2131296647;
+			
+			public const int btnFn4 = 2131296648;
+			
+			public const int btnFn5 = 2131296649;
+			
+			public const int btnFn6 = 2131296650;
+			
+			public const int btnFn7 = 2131296651;
+			
+			public const int btnFn8 = 2131296652;
+			
+			public const int btnFn9 = 2131296653;
+			
+			public const int btnFois = 2131296654;
+			
+			public const int btnFonct = 2131296655;
+			
+			public const int btnFsoustraire = 2131296656;
+			
+			public const int btnFvirgule = 2131296657;
+			
+			public const int btnLN = 2131296658;
+			
+			public const int btnLog = 2131296659;
+			
+			public const int btnMoins = 2131296660;
+			
+			public const int btnNewtonExecuter = 2131296661;
+			
+			public const int btnParenFerm = 2131296662;
+			
+			public const int btnParenOuv = 2131296663;
+			
+			public const int btnPi = 2131296664;
+			
+			public const int btnPlus = 2131296665;
+			
+			public const int btnPuissance = 2131296666;
+			
+			public const int btnRacine = 2131296667;
+			
+			public const int btnSin = 2131296668;
+			
+			public const int btnSinH = 2131296669;
+			
+			public const int btnSupr = 2131296670;
+			
+			public const int btnTan = 2131296671;
+			
+			public const int btnTanH = 2131296672;
+			
+			public const int btnVirgule = 2131296673;
+			
+			public const int btnX = 2131296674;
+			
+			public const int btnY = 2131296675;
+			
+			public const int btnans = 2131296676;
+			
+			public const int btnarccos = 2131296677;
+			
+			public const int btnarcsin = 2131296678;
+			
+			public const int btnarctan = 2131296679;
+			
+			public const int btncos = 2131296680;
+			
+			public const int btncosh = 2131296681;
+			
+			public const int btndel = 2131296682;
+			
+			public const int btndrg = 2131296683;
+			
+			public const int btnexp = 2131296684;
+			
+			public const int btnln = 2131296685;
+			
+			public const int btnlog = 2131296686;
+			
+			public const int btnpermil = 2131296687;
+			
+			public const int btnpgcd = 2131296688;
+			
+			public const int btnplus = 2131296689;
+			
+			public const int btnppcm = 2131296690;
+			
+			public const int btnsin = 2131296691;
+			
+			public const int btnsinh = 2131296692;
+			
+			public const int btntan = 2131296693;
+			
+			public const int btntanh = 2131296694;
+			
+			public const int but1 = 2131296695;
+			
+			public const int but2 = 2131296696;
+			
+			public const int but3 = 2131296697;
+			
+			public const int but4 = 2131296698;
+			
+			public const int but5 = 2131296699;
 			
 			public const int button0 = 2131296370;
 			
@@ -279,9 +703,15 @@ namespace Hyper_Calculator {
 			
 			public const int button9 = 2131296331;
 			
+			public const int buttonA = 2131296700;
+			
+			public const int buttonAC = 2131296701;
+			
 			public const int buttonAcos = 2131296342;
 			
 			public const int buttonAnalyse = 2131296426;
+			
+			public const int buttonAngle = 2131296702;
 			
 			public const int buttonAngles = 2131296286;
 			
@@ -291,11 +721,17 @@ namespace Hyper_Calculator {
 			
 			public const int buttonAtan = 2131296344;
 			
+			public const int buttonB = 2131296703;
+			
 			public const int buttonBack = 2131296316;
+			
+			public const int buttonBackSpace = 2131296704;
 			
 			public const int buttonBak = 2131296278;
 			
 			public const int buttonBissection = 2131296428;
+			
+			public const int buttonC = 2131296705;
 			
 			public const int buttonCE = 2131296359;
 			
@@ -315,6 +751,10 @@ namespace Hyper_Calculator {
 			
 			public const int buttonCosinus = 2131296339;
 			
+			public const int buttonD = 2131296706;
+			
+			public const int buttonDEL = 2131296707;
+			
 			public const int buttonDRG = 2131296489;
 			
 			public const int buttonDel = 2131296367;
@@ -325,17 +765,27 @@ namespace Hyper_Calculator {
 			
 			public const int buttonDiv = 2131296484;
 			
+			public const int buttonDivide = 2131296708;
+			
 			public const int buttonDiviser = 2131296319;
 			
 			public const int buttonDonnées = 2131296289;
 			
 			public const int buttonDroit = 2131296512;
 			
+			public const int buttonDual = 2131296709;
+			
+			public const int buttonDualResoudre = 2131296710;
+			
 			public const int buttonDualiser = 2131296500;
+			
+			public const int buttonE = 2131296711;
 			
 			public const int buttonEffacer = 2131296531;
 			
 			public const int buttonEgal = 2131296315;
+			
+			public const int buttonEgale = 2131296712;
 			
 			public const int buttonElectronique = 2131296436;
 			
@@ -343,7 +793,13 @@ namespace Hyper_Calculator {
 			
 			public const int buttonEnreg = 2131296360;
 			
+			public const int buttonExecuter = 2131296713;
+			
 			public const int buttonExpo = 2131296336;
+			
+			public const int buttonExécuter = 2131296714;
+			
+			public const int buttonF = 2131296715;
 			
 			public const int buttonFacto = 2131296322;
 			
@@ -397,11 +853,17 @@ namespace Hyper_Calculator {
 			
 			public const int buttonMonRepertoire = 2131296443;
 			
+			public const int buttonMultiply = 2131296716;
+			
 			public const int buttonNeuf = 2131296308;
 			
 			public const int buttonNewton = 2131296431;
 			
 			public const int buttonOK = 2131296402;
+			
+			public const int buttonON = 2131296717;
+			
+			public const int buttonOk = 2131296718;
 			
 			public const int buttonOptimisation = 2131296417;
 			
@@ -413,11 +875,21 @@ namespace Hyper_Calculator {
 			
 			public const int buttonParenOuv = 2131296320;
 			
+			public const int buttonParenth = 2131296719;
+			
+			public const int buttonParenth2 = 2131296720;
+			
 			public const int buttonPi = 2131296485;
+			
+			public const int buttonPlsMns = 2131296721;
 			
 			public const int buttonPlus = 2131296318;
 			
+			public const int buttonPoint = 2131296722;
+			
 			public const int buttonPression = 2131296288;
+			
+			public const int buttonPrimal = 2131296723;
 			
 			public const int buttonProgrammation = 2131296416;
 			
@@ -427,11 +899,15 @@ namespace Hyper_Calculator {
 			
 			public const int buttonRacine = 2131296486;
 			
+			public const int buttonReset = 2131296724;
+			
 			public const int buttonResoudre = 2131296499;
 			
 			public const int buttonResoudreDUAL = 2131296506;
 			
 			public const int buttonResoudrePRIMAL = 2131296505;
+			
+			public const int buttonResult = 2131296725;
 			
 			public const int buttonRetour = 2131296540;
 			
@@ -461,6 +937,8 @@ namespace Hyper_Calculator {
 			
 			public const int buttonSteffenson = 2131296430;
 			
+			public const int buttonSupprimer = 2131296726;
+			
 			public const int buttonSupr = 2131296515;
 			
 			public const int buttonSurface = 2131296282;
@@ -474,6 +952,10 @@ namespace Hyper_Calculator {
 			public const int buttonTanh = 2131296347;
 			
 			public const int buttonTemp = 2131296283;
+			
+			public const int buttonTemps = 2131296727;
+			
+			public const int buttonTempé = 2131296728;
 			
 			public const int buttonThemes = 2131296447;
 			
@@ -497,6 +979,8 @@ namespace Hyper_Calculator {
 			
 			public const int buttonVitesse = 2131296284;
 			
+			public const int buttonVoir = 2131296729;
+			
 			public const int buttonVolume = 2131296285;
 			
 			public const int buttonX = 2131296365;
@@ -505,7 +989,43 @@ namespace Hyper_Calculator {
 			
 			public const int buttonZero = 2131296299;
 			
+			public const int button_Executer_steffenson = 2131296730;
+			
+			public const int button_back_steffenson = 2131296731;
+			
+			public const int button_valider = 2131296732;
+			
+			public const int buttonvirgule = 2131296733;
+			
 			public const int checkBox1 = 2131296272;
+			
+			public const int checkBoxArret = 2131296734;
+			
+			public const int checkBoxDérivée = 2131296735;
+			
+			public const int checkBoxNewtonStopC = 2131296736;
+			
+			public const int checkboxArret = 2131296737;
+			
+			public const int checkbox_steffenson_arret = 2131296738;
+			
+			public const int combinatoirebt = 2131296739;
+			
+			public const int comboBoxCritère = 2131296740;
+			
+			public const int comboSystAriv = 2131296741;
+			
+			public const int comboSystDep = 2131296742;
+			
+			public const int combobox_steffenson_typeerror = 2131296743;
+			
+			public const int conversionPage01 = 2131296744;
+			
+			public const int conversionPage02 = 2131296745;
+			
+			public const int conversorbt = 2131296746;
+			
+			public const int division = 2131296747;
 			
 			public const int editText1 = 2131296267;
 			
@@ -539,6 +1059,8 @@ namespace Hyper_Calculator {
 			
 			public const int editTextOperation = 2131296458;
 			
+			public const int editTextReponse = 2131296748;
+			
 			public const int editTextRes = 2131296539;
 			
 			public const int editTextResul = 2131296296;
@@ -565,7 +1087,75 @@ namespace Hyper_Calculator {
 			
 			public const int editTextn = 2131296516;
 			
+			public const int edittext_inc = 2131296749;
+			
+			public const int enregistreformulebt = 2131296750;
+			
+			public const int factoriel = 2131296751;
+			
+			public const int fixe = 2131296752;
+			
+			public const int fonctionbuttonArccos = 2131296753;
+			
+			public const int fonctionbuttonArcsin = 2131296754;
+			
+			public const int fonctionbuttonArctan = 2131296755;
+			
+			public const int fonctionbuttonCos = 2131296756;
+			
+			public const int fonctionbuttonSin = 2131296757;
+			
+			public const int fonctionbuttonTan = 2131296758;
+			
+			public const int fonctionbuttoncosH = 2131296759;
+			
+			public const int fonctionbuttonexpo = 2131296760;
+			
+			public const int fonctionbuttonexponent = 2131296761;
+			
+			public const int fonctionbuttonimage = 2131296762;
+			
+			public const int fonctionbuttonln = 2131296763;
+			
+			public const int fonctionbuttonlog = 2131296764;
+			
+			public const int fonctionbuttonpi = 2131296765;
+			
+			public const int fonctionbuttonpower = 2131296766;
+			
+			public const int fonctionbuttonrac = 2131296767;
+			
+			public const int fonctionbuttonsinH = 2131296768;
+			
+			public const int fonctionbuttontanH = 2131296769;
+			
+			public const int formulaBt = 2131296770;
+			
+			public const int formulaPanel = 2131296771;
+			
 			public const int formuleTableau = 2131296534;
+			
+			public const int formulegenebt = 2131296772;
+			
+			public const int formuleoption1bt = 2131296773;
+			
+			public const int formuleoption2bt = 2131296774;
+			
+			public const int gauss_tableau1 = 2131296775;
+			
+			public const int gauss_tableau2 = 2131296776;
+			
+			public const int gaussbt = 2131296777;
+			
+			public const int imageDeriv = 2131296778;
+			
+			public const int imageLim = 2131296779;
+			
+			public const int imagePerim = 2131296780;
+			
+			public const int imageTrigo = 2131296781;
+			
+			public const int imageVecteur = 2131296782;
 			
 			public const int imageView1 = 2131296260;
 			
@@ -583,9 +1173,19 @@ namespace Hyper_Calculator {
 			
 			public const int imageViewVolume = 2131296380;
 			
+			public const int imageVolume = 2131296783;
+			
+			public const int infobt = 2131296784;
+			
 			public const int labelChemin = 2131296529;
 			
+			public const int labelDRG = 2131296785;
+			
 			public const int labelDurée = 2131296530;
+			
+			public const int labelEtat = 2131296786;
+			
+			public const int labelNiveau = 2131296787;
 			
 			public const int labelNiveaux = 2131296527;
 			
@@ -595,15 +1195,23 @@ namespace Hyper_Calculator {
 			
 			public const int layoutButtonPad = 2131296297;
 			
+			public const int layoutCalcul = 2131296788;
+			
+			public const int layoutCommande = 2131296789;
+			
 			public const int layoutContainer = 2131296403;
 			
 			public const int layoutControlPad = 2131296541;
 			
 			public const int layoutDUAL = 2131296501;
 			
+			public const int layoutDerivee = 2131296790;
+			
 			public const int layoutDerivees = 2131296387;
 			
 			public const int layoutFonctions = 2131296335;
+			
+			public const int layoutFonctionsPad = 2131296791;
 			
 			public const int layoutLimite = 2131296392;
 			
@@ -626,6 +1234,8 @@ namespace Hyper_Calculator {
 			public const int layoutVecteurs = 2131296383;
 			
 			public const int layoutVolume = 2131296379;
+			
+			public const int layoutvecteurn = 2131296792;
 			
 			public const int linearLayout02 = 2131296479;
 			
@@ -651,6 +1261,10 @@ namespace Hyper_Calculator {
 			
 			public const int listeFormulesPanel = 2131296442;
 			
+			public const int logiquebt = 2131296793;
+			
+			public const int lubt = 2131296794;
+			
 			public const int memTableau = 2131296257;
 			
 			public const int menu_affichage = 2131296545;
@@ -663,9 +1277,39 @@ namespace Hyper_Calculator {
 			
 			public const int menu_supprimer = 2131296544;
 			
+			public const int mesformulesbt = 2131296795;
+			
+			public const int modulo = 2131296796;
+			
+			public const int moins = 2131296797;
+			
+			public const int newtonBtnExecuter = 2131296798;
+			
+			public const int newtonBtnPrecedant = 2131296799;
+			
+			public const int newtonPageResult = 2131296800;
+			
+			public const int opback = 2131296801;
+			
+			public const int optimisationBt = 2131296802;
+			
 			public const int optimisationPanel = 2131296418;
 			
 			public const int outilsPanel = 2131296437;
+			
+			public const int page01 = 2131296803;
+			
+			public const int page02 = 2131296804;
+			
+			public const int page03 = 2131296805;
+			
+			public const int pageFixe01 = 2131296806;
+			
+			public const int pageFixe02 = 2131296807;
+			
+			public const int pageNewtonSaisi = 2131296808;
+			
+			public const int pageTab = 2131296809;
 			
 			public const int panel01 = 2131296513;
 			
@@ -678,6 +1322,24 @@ namespace Hyper_Calculator {
 			public const int panelPage02 = 2131296291;
 			
 			public const int parametrePanel = 2131296448;
+			
+			public const int pi = 2131296810;
+			
+			public const int placeDaffichage = 2131296811;
+			
+			public const int point = 2131296812;
+			
+			public const int pourcentage = 2131296813;
+			
+			public const int proBt = 2131296814;
+			
+			public const int przd = 2131296815;
+			
+			public const int przu = 2131296816;
+			
+			public const int puissance = 2131296817;
+			
+			public const int racine = 2131296818;
 			
 			public const int radioButton1 = 2131296377;
 			
@@ -707,11 +1369,45 @@ namespace Hyper_Calculator {
 			
 			public const int radioButton9 = 2131296391;
 			
+			public const int radioButtonD1 = 2131296819;
+			
+			public const int radioButtonD2 = 2131296820;
+			
+			public const int radioButtonD3 = 2131296821;
+			
+			public const int radioButtonL1 = 2131296822;
+			
+			public const int radioButtonL2 = 2131296823;
+			
+			public const int radioButtonP1 = 2131296824;
+			
+			public const int radioButtonP2 = 2131296825;
+			
+			public const int radioButtonTrigo1 = 2131296826;
+			
+			public const int radioButtonTrigo2 = 2131296827;
+			
+			public const int radioButtonTrigo3 = 2131296828;
+			
+			public const int radioButtonV1 = 2131296829;
+			
+			public const int radioButtonV2 = 2131296830;
+			
+			public const int radioButtonVec1 = 2131296831;
+			
+			public const int radioButtonVec2 = 2131296832;
+			
+			public const int raz = 2131296833;
+			
 			public const int relativeLayout1 = 2131296317;
 			
 			public const int relativeLayout2 = 2131296298;
 			
 			public const int relativeLayout3 = 2131296311;
+			
+			public const int repDisplay = 2131296834;
+			
+			public const int scBt = 2131296835;
 			
 			public const int scientifiquePanel = 2131296478;
 			
@@ -719,11 +1415,19 @@ namespace Hyper_Calculator {
 			
 			public const int scrollViewPanel3 = 2131296502;
 			
+			public const int simplexebt = 2131296836;
+			
+			public const int sitebt = 2131296837;
+			
+			public const int solutionTableau = 2131296838;
+			
 			public const int spinnerArrivée = 2131296294;
 			
 			public const int spinnerBaseAriv = 2131296461;
 			
 			public const int spinnerBaseDep = 2131296460;
+			
+			public const int spinnerBit = 2131296839;
 			
 			public const int spinnerBits = 2131296459;
 			
@@ -731,7 +1435,107 @@ namespace Hyper_Calculator {
 			
 			public const int spinnerError = 2131296274;
 			
+			public const int spinnerErrorType = 2131296840;
+			
+			public const int spinnerNewtonError = 2131296841;
+			
+			public const int statbt = 2131296842;
+			
+			public const int steffensonPage01 = 2131296843;
+			
+			public const int steffensonPage02 = 2131296844;
+			
+			public const int steffenson_table = 2131296845;
+			
+			public const int systemeBt = 2131296846;
+			
 			public const int systemePanel = 2131296423;
+			
+			public const int tabTableauFixe = 2131296847;
+			
+			public const int tableLayout1 = 2131296848;
+			
+			public const int tableLayoutDual = 2131296849;
+			
+			public const int tableLayoutmonrep = 2131296850;
+			
+			public const int tableM = 2131296851;
+			
+			public const int tableau1 = 2131296852;
+			
+			public const int tableau2 = 2131296853;
+			
+			public const int tableau3 = 2131296854;
+			
+			public const int tableau4 = 2131296855;
+			
+			public const int tableauCréé = 2131296856;
+			
+			public const int tableauDual = 2131296857;
+			
+			public const int textBoxCarré = 2131296858;
+			
+			public const int textBoxContrainte = 2131296859;
+			
+			public const int textBoxEcart = 2131296860;
+			
+			public const int textBoxEpsilon = 2131296861;
+			
+			public const int textBoxEtendue = 2131296862;
+			
+			public const int textBoxFonction = 2131296863;
+			
+			public const int textBoxFonctionF = 2131296864;
+			
+			public const int textBoxFonctionG = 2131296865;
+			
+			public const int textBoxInconnus = 2131296866;
+			
+			public const int textBoxIncrement = 2131296867;
+			
+			public const int textBoxMoyenne = 2131296868;
+			
+			public const int textBoxMém = 2131296869;
+			
+			public const int textBoxN = 2131296870;
+			
+			public const int textBoxOpération = 2131296871;
+			
+			public const int textBoxRéponse = 2131296872;
+			
+			public const int textBoxSomme = 2131296873;
+			
+			public const int textBoxValeurs = 2131296874;
+			
+			public const int textBoxVariance = 2131296875;
+			
+			public const int textBoxX = 2131296876;
+			
+			public const int textBoxX0 = 2131296877;
+			
+			public const int textBoxX1 = 2131296878;
+			
+			public const int textBoxX2 = 2131296879;
+			
+			public const int textBoxY = 2131296880;
+			
+			public const int textBox_steffenson_functionF = 2131296881;
+			
+			public const int textBox_steffenson_functionG = 2131296882;
+			
+			public const int textBox_steffenson_valueEpsilon = 2131296883;
+			
+			public const int textBox_steffenson_valueN = 2131296884;
+			
+			public const int textBox_steffenson_valueX0 = 2131296885;
+			
+			public const int textBoxÉpsilon = 2131296886;
+			
+			public const int textNumTableau = 2131296887;
+			
+			public const int textRatiosResultat = 2131296888;
+			
+			public const int textResul = 2131296889;
 			
 			public const int textView01 = 2131296497;
 			
@@ -755,6 +1559,42 @@ namespace Hyper_Calculator {
 			
 			public const int toolbar = 2131296413;
 			
+			public const int transportbt = 2131296890;
+			
+			public const int trigger = 2131296891;
+			
+			public const int trigger1 = 2131296892;
+			
+			public const int txt1 = 2131296893;
+			
+			public const int txtNewtonFonctionF = 2131296894;
+			
+			public const int txtNewtonFonctionG = 2131296895;
+			
+			public const int txtNewtonIterateur = 2131296896;
+			
+			public const int txtNewtonN = 2131296897;
+			
+			public const int txtNewtonX0 = 2131296898;
+			
+			public const int txtOpéra = 2131296899;
+			
+			public const int udf_Btn_Calcul = 2131296900;
+			
+			public const int udf_CLEAR = 2131296901;
+			
+			public const int udf_Formule = 2131296902;
+			
+			public const int udf_Résultat = 2131296903;
+			
+			public const int udf_Variables = 2131296904;
+			
+			public const int udf_num = 2131296905;
+			
+			public const int udf_okBtn = 2131296906;
+			
+			public const int useformulebt = 2131296907;
+			
 			public const int variableTableau = 2131296537;
 			
 			private Id() {
@@ -762,6 +1602,9 @@ namespace Hyper_Calculator {
 		}
 		
 		public class Layout {
+			
+			// aapt resource value: 0x7f030017
+			public const int SteffensonLayout = 2130903063;
 			
 			// aapt resource value: 0x7f030000
 			public const int affichememForm = 2130903040;
@@ -799,8 +1642,17 @@ namespace Hyper_Calculator {
 			// aapt resource value: 0x7f03000b
 			public const int Main = 2130903051;
 			
+			// aapt resource value: 0x7f030018
+			public const int layout_border = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int monrepertoire = 2130903065;
+			
 			// aapt resource value: 0x7f03000c
 			public const int newtonForm = 2130903052;
+			
+			// aapt resource value: 0x7f03001a
+			public const int numericPad = 2130903066;
 			
 			// aapt resource value: 0x7f03000d
 			public const int pointfixeForm = 2130903053;
@@ -816,6 +1668,9 @@ namespace Hyper_Calculator {
 			
 			// aapt resource value: 0x7f030011
 			public const int simplexeForm = 2130903057;
+			
+			// aapt resource value: 0x7f03001b
+			public const int statPad = 2130903067;
 			
 			// aapt resource value: 0x7f030012
 			public const int statistiqueForm = 2130903058;
@@ -842,6 +1697,10 @@ namespace Hyper_Calculator {
 		
 		public class Menu {
 			
+			public const int menu_main = 2131230722;
+			
+			public const int showMenu = 2131230723;
+			
 			public const int stat_menu = 2131230720;
 			
 			public const int toolbarMenu = 2131230721;
@@ -851,6 +1710,18 @@ namespace Hyper_Calculator {
 			}
 			
 			private Menu() {
+			}
+		}
+		
+		public class Mipmap {
+			
+			public const int alerte32 = 2131361792;
+			
+			static Mipmap() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap() {
 			}
 		}
 		

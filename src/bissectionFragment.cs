@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
@@ -59,7 +58,7 @@ namespace Hyper_Calculator
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View View = inflater.Inflate(Resource.Layout.BissectionLayout, container, false);
+            View View = inflater.Inflate(Resource.Layout.bissectionForm, container, false);
             cnt = container.Context;
 
             page01 = View.FindViewById<LinearLayout>(Resource.Id.page01);

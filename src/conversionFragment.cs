@@ -26,7 +26,7 @@ namespace Hyper_Calculator
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Affectation de la vue du fragment
-            var view = inflater.Inflate(Resource.Layout.fragment_Conversion, container, false);
+            var view = inflater.Inflate(Resource.Layout.conversionForm, container, false);
 
             // Récupération du contexte du Fragment
             cnt = container.Context;

@@ -7,7 +7,6 @@ namespace Hyper_Calculator {
 
   using Android.Widget;
 
-  using Java.Util;
 
   using System;
 
@@ -25,7 +24,6 @@ namespace Hyper_Calculator {
 
   using System.Timers;
 
-  using Android.Content.PM;
 
   using Android.Views;
 
@@ -59,7 +57,7 @@ namespace Hyper_Calculator {
     /// cursor.
     /// </summary>
     public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
-      View view = inflater.Inflate(Resource.Layout.Save, container, false);
+      View view = inflater.Inflate(Resource.Layout.enregistreformuleForm, container, false);
 
       cnt = container.Context;
 

@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -33,7 +32,6 @@ namespace Hyper_Calculator
     using Android.Runtime;
 #pragma warning restore CS0105 // using directive appeared previously in this namespace
 #pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.Util;
 #pragma warning restore CS0105 // using directive appeared previously in this namespace
 #pragma warning disable CS0105 // using directive appeared previously in this namespace
     using Android.Views;
@@ -73,7 +71,7 @@ namespace Hyper_Calculator
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, 
             Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(Resource.Layout.Fragment1, container, false);
+            View view = inflater.Inflate(Resource.Layout.fonctionForm, container, false);
             cnt = container.Context;
 
             // Placeholder target, so keys pressed before any box is tapped don't hit a null field.

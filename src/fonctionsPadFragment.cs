@@ -58,7 +58,7 @@ namespace Hyper_Calculator
 		}
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			View view = inflater.Inflate(Resource.Layout.FonctionsPad_Fragment, container, false);
+			View view = inflater.Inflate(Resource.Layout.fonctionsPad, container, false);
 			//Récupération des ressources des composants du fragment
 			var textBoxOpération = view.FindViewById<EditText>(Resource.Id.textView1);
 			// Input comes only from the keypad. The box still takes focus so a cursor position

@@ -21,7 +21,7 @@ namespace Hyper_Calculator
 		}
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container,Bundle savedInstanceState)
 		{
-			View view = inflater.Inflate(Resource.Layout.FormuleGeneral_Fragment, container, false);
+			View view = inflater.Inflate(Resource.Layout.formulegeneForm, container, false);
 			// Dereferences container, so this fragment must be inflated into a parent view, not
 			// created without one.
 			cnt = container.Context;

@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 
 namespace Hyper_Calculator
@@ -53,7 +52,7 @@ namespace Hyper_Calculator
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)//fonction permettant de creer un fragment
         {
-            View view = inflater.Inflate(Resource.Layout.newton, container, false);//nous retourne "cette" vue en infalatant le layout
+            View view = inflater.Inflate(Resource.Layout.newtonForm, container, false);//nous retourne "cette" vue en infalatant le layout
 
             //definition des objets
             cnt = container.Context;

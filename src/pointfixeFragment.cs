@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Android.Util;
 
 namespace Hyper_Calculator
 {
@@ -39,7 +38,7 @@ namespace Hyper_Calculator
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			View rootView = inflater.Inflate(Resource.Layout.fragment_pointfixe, container, false);
+			View rootView = inflater.Inflate(Resource.Layout.pointfixeForm, container, false);
 			cnt = container.Context;
 			page01 = rootView.FindViewById<LinearLayout>(Resource.Id.pageFixe01);
 			page02 = rootView.FindViewById<LinearLayout>(Resource.Id.pageFixe02);

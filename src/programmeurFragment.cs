@@ -7,9 +7,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Text;
-using Android.Text.Method;
-using Android.Content.Res;
 using Android.Graphics;
 using Java.IO;
 
@@ -42,7 +39,7 @@ namespace Hyper_Calculator
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Inflate the layout for this fragment
-            var view = inflater.Inflate(Resource.Layout.programmeur, container, false);
+            var view = inflater.Inflate(Resource.Layout.programmeurForm, container, false);
 
             this.view = view;
 

@@ -5,9 +5,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Java.Math;
 using System.IO;
-using Java.Interop;
 
 namespace Hyper_Calculator
 {
@@ -45,7 +43,7 @@ namespace Hyper_Calculator
         #region OnCreateView
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.Scientifique, container, false);
+            var view = inflater.Inflate(Resource.Layout.scientifiqueForm, container, false);
             #region ChargementDesInstances
             // The history file is prepared and counted before any key can call Save.
             OnFormLoad();

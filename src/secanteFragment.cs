@@ -43,7 +43,7 @@ namespace Hyper_Calculator
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			View returnView = inflater.Inflate (Resource.Layout.secante, container, false);
+			View returnView = inflater.Inflate (Resource.Layout.secanteForm, container, false);
 			cnt = container.Context;
 			page01 = returnView.FindViewById<LinearLayout> (Resource.Id.page01);
 			page02 = returnView.FindViewById<LinearLayout> (Resource.Id.page02);

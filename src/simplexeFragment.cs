@@ -95,7 +95,7 @@ namespace Hyper_Calculator
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             
-            View v = inflater.Inflate(Resource.Layout.simplexe, container, false);
+            View v = inflater.Inflate(Resource.Layout.simplexeForm, container, false);
             view = v;
             cnt = container.Context;
             buttonGauche = v.FindViewById<ImageView>(Resource.Id.buttonGauche);

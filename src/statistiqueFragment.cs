@@ -40,7 +40,7 @@ namespace Hyper_Calculator {
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
-            View view = inflater.Inflate(Resource.Layout.statistique, container, false);
+            View view = inflater.Inflate(Resource.Layout.statistiqueForm, container, false);
             cnt = container.Context;
             // Fixed capacity of 999999 values; nothing here grows or checks it, so adding past it
             // throws IndexOutOfRangeException.

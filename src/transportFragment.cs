@@ -5,8 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Webkit;
-using Android.Text;
 using Android.Graphics;
 
 namespace Hyper_Calculator
@@ -27,7 +25,7 @@ namespace Hyper_Calculator
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-			View fview = inflater.Inflate(Resource.Layout.Frag_transport, container, false);
+			View fview = inflater.Inflate(Resource.Layout.transportForm, container, false);
 
 			// The container context serves as the Context for every view that Transporteur builds.
 			cnt = container.Context;

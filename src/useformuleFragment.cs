@@ -41,7 +41,7 @@ namespace Hyper_Calculator
             
             public override View   OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
             
-            View   view01 = inflater.Inflate(Resource.Layout.repertoireformule, container, false);                          // création de la vue et association avec le fichier .axml
+            View   view01 = inflater.Inflate(Resource.Layout.useformuleForm, container, false);                          // création de la vue et association avec le fichier .axml
                                                                                                                             // important d'obtenir les bonnes valeurs d'entrée (cf. "Resource+fichier_associé+élément 
                                                                                                                             // à charger")
 
