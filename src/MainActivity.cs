@@ -179,10 +179,11 @@ namespace Hyper_Calculator
             // Replace removes whatever fragment is in the host, so only one screen is ever shown
             // there. A new instance is created each time, so a screen's inputs are not kept when
             // the user switches away and back.
-            fragmentTransaction.Replace(Resource.Id.placeDaffichage, new scientifiqueFragment());
+            scientifiqueFragment scientifique = new scientifiqueFragment();
+            fragmentTransaction.Replace(Resource.Id.placeDaffichage, scientifique);
             fragmentTransaction.Commit();
 
-            new scientifiqueFragment().getContext(this); 
+            scientifique.getContext(this); 
             
             //===============================
             //=============Actions===============
@@ -205,10 +206,11 @@ namespace Hyper_Calculator
                 flayout.Visibility = ViewStates.Visible;
 
                 fragmentTransaction = FragmentManager.BeginTransaction();
-                fragmentTransaction.Replace(Resource.Id.placeDaffichage, new scientifiqueFragment());
+                scientifique = new scientifiqueFragment();
+                fragmentTransaction.Replace(Resource.Id.placeDaffichage, scientifique);
                 fragmentTransaction.Commit();
 
-                new scientifiqueFragment().getContext(this);
+                scientifique.getContext(this);
             };
 
             //Programmeur   
@@ -301,7 +303,7 @@ namespace Hyper_Calculator
             bt7.Click += delegate
             {
                 ActionBar.Title = "Décomposition LU";
-                title = "Décompostion LU";
+                title = "Décomposition LU";
                 pas1 = 0;
                 pas2 = 0;
                 pas3 = 0;
@@ -679,8 +681,7 @@ namespace Hyper_Calculator
                     if (item.TitleFormatted.ToString() == "Affichage")
                     {
                         // Opening an overlay hides the fragment host and the other two overlays.
-                        // Only this overlay's own flag is set, so the other flags are left as they
-                        // were.
+                        // The other two flags are reset, since their overlays are hidden.
                         if (pas1 == 0)
                         {
 
@@ -690,6 +691,8 @@ namespace Hyper_Calculator
                             affLayout.Visibility = ViewStates.Visible;
                             ActionBar.Title = "Affichage";
                             pas1 = 1;
+                            pas2 = 0;
+                            pas3 = 0;
                         }
 
                         else
@@ -715,6 +718,8 @@ namespace Hyper_Calculator
                             outilLayout.Visibility = ViewStates.Visible;
                             ActionBar.Title = "Outils";
                             pas2 = 1;
+                            pas1 = 0;
+                            pas3 = 0;
                         }
 
                         else
@@ -738,6 +743,8 @@ namespace Hyper_Calculator
                             paraLayout.Visibility = ViewStates.Visible;
                             ActionBar.Title = "Paramètres";
                             pas3 = 1;
+                            pas1 = 0;
+                            pas2 = 0;
                         }
 
                         else

@@ -292,8 +292,8 @@ namespace Hyper_Calculator
                     // here, and no history entry is written.
                     travail01.Calculateur();
                     textBoxRéponse.Text = "= " + travail01.getRésultat();
-                    réponse = double.Parse(travail01.getRésultat());
-                    ans = réponse;
+                    if (double.TryParse(travail01.getRésultat(), out réponse))
+                        ans = réponse;
                 }
                 else if (labelDRG.Text == "Deg")
                 {
@@ -303,8 +303,8 @@ namespace Hyper_Calculator
                     travail01.setOpération(textBoxOpération.Text);
                     travail01.Calculateur();
                     textBoxRéponse.Text = "= " + travail01.getRésultat();
-                    réponse = double.Parse(travail01.getRésultat());
-                    ans = réponse;
+                    if (double.TryParse(travail01.getRésultat(), out réponse))
+                        ans = réponse;
                 }
             };
 
