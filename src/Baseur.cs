@@ -56,7 +56,7 @@ namespace Hyper_Calculator
 		/// Maps a digit value from 0 to 15 to its character, for example 11 to "B". Any other value
 		/// gives "".
 		/// </summary>
-		private string convert(int r) 
+		private string convert(long r) 
 		{ 
 			string l = ""; 
 			if(r == 0) 
@@ -638,7 +638,7 @@ namespace Hyper_Calculator
 
 					// Replace substitutes every identical "(cap)" at once, so repeated groups take
 					// one pass each.
-					Compose = Compose.Replace("(" + cap + ")", resultat);
+					Compose = compositeur.Recomposeur(Compose.Replace("(" + cap + ")", resultat));
 					Uparen = false;
 				}
 				else
@@ -759,13 +759,14 @@ namespace Hyper_Calculator
 			}
 			if (found == false)
 			{
-				int cal = 0, dd = 0, bcd = baseDep;
+				long cal = 0;
+				int dd = 0, bcd = baseDep;
 				for (int w = 0; w < te; w++)
 				{
 					dd = w + 1;
-					// The integer path multiplies in int. te counts only the digits before any
+					// The integer path multiplies in long. te counts only the digits before any
 					// separator.
-					cal += vectint[w] * (int)Math.Pow(bcd, te - dd);
+					cal += vectint[w] * (long)Math.Pow(bcd, te - dd);
 				}
 				resu = cal;
 			}
@@ -801,13 +802,13 @@ namespace Hyper_Calculator
 			{
 				int bcd = baseAriv;
 				string binaireOrdre = "";
-				int[] Binair = new int[9000];
-				int reste;
+				long[] Binair = new long[9000];
+				long reste;
 				int j = 0, i = 0;
-				int d;
-				reste = (int)N % bcd;
+				long d;
+				reste = (long)N % bcd;
 				Binair[j] = reste;
-				d = (int)((N - reste) / bcd);
+				d = (long)((N - reste) / bcd);
 				if (N == bcd)
 				{
 
@@ -865,11 +866,11 @@ namespace Hyper_Calculator
 				int bcd = baseAriv;
 				string Hexadeciml = "";
 				string[] hexdo = new string[2000];
-				int rest, quot;
+				long rest, quot;
 				int a = 0, o = 0;
-				rest = (int)N % bcd;
+				rest = (long)N % bcd;
 				hexdo[a] = convert(rest);
-				quot = (int)((N - rest) / bcd);
+				quot = (long)((N - rest) / bcd);
 
 				if (N == bcd)
 				{
@@ -886,7 +887,7 @@ namespace Hyper_Calculator
 					{
 						binaire += "0";
 					}
-					binaire += N;
+					binaire += convert((long)N);
 				}
 				while (quot >= bcd)
 				{
@@ -1054,7 +1055,7 @@ namespace Hyper_Calculator
 			}
 			else
 			{
-				if (n > 0)
+				if (n >= 0)
 				{
 					retourEnBaseX = ConvertirEnBaseX(n, baseAriv, bit);
 				}
@@ -1704,6 +1705,10 @@ namespace Hyper_Calculator
 					bin += DécomposeEnBase2(vecti[i], 4);
 				}
 			}
+			// Leading zeros past bit+1 digits carry no value, as in a group written back with
+			// padding.
+			while (bin.Length > bit + 1 && bin[0] == '0')
+				bin = bin.Substring(1);
 			if (bin.Length == bit)
 			{
 				binVrai = bin;
