@@ -541,7 +541,7 @@ namespace Hyper_Calculator
                     if (comboBoxDépart.Text == "Pied")
                         rép = opé * 0.000305;
                     if (comboBoxDépart.Text == "Pouce")
-                        rép = opé * 0.000025;
+                        rép = opé * 0.0000254;
                     if (comboBoxDépart.Text == "Nanomètre")
                         rép = opé * 0.000000000001;
                     if (comboBoxDépart.Text == "Micron")
@@ -570,7 +570,7 @@ namespace Hyper_Calculator
                     if (comboBoxArrivée.Text == "Pied")
                         résultat = rép / 0.000305;
                     if (comboBoxArrivée.Text == "Pouce")
-                        résultat = rép / 0.000025;
+                        résultat = rép / 0.0000254;
                     if (comboBoxArrivée.Text == "Nanomètre")
                         résultat = rép / 0.000000000001;
                     if (comboBoxArrivée.Text == "Micron")
@@ -721,9 +721,7 @@ namespace Hyper_Calculator
                 #endregion
 
                 #region ConversionVolume
-                // The pivot is the litre. Hectolitre and Décalitre divide on the way in and
-                // multiply on the way out, so the pair stays mutually inverse. Example: 1 Mètre
-                // cube → 1000 L → 264.172 Gallon (E-U).
+                // The pivot is the litre. Example: 1 Mètre cube → 1000 L → 264.172 Gallon (E-U).
                 if (labelUnité == "Volume")
                 {
                     if (comboBoxDépart.Text == "Yard cube")
@@ -733,9 +731,9 @@ namespace Hyper_Calculator
                     if (comboBoxDépart.Text == "Pouce cube")
                         rép = opé * 0.016384;
                     if (comboBoxDépart.Text == "Hectolitre")
-                        rép = opé / 10;
+                        rép = opé * 100;
                     if (comboBoxDépart.Text == "Décalitre")
-                        rép = opé / 100;
+                        rép = opé * 10;
                     if (comboBoxDépart.Text == "Gallon (E-U)")
                         rép = opé * 3.785412;
                     if (comboBoxDépart.Text == "Litre")
@@ -759,9 +757,9 @@ namespace Hyper_Calculator
                     if (comboBoxArrivée.Text == "Pouce cube")
                         résultat = rép / 0.016384;
                     if (comboBoxArrivée.Text == "Hectolitre")
-                        résultat = rép * 10;
+                        résultat = rép / 100;
                     if (comboBoxArrivée.Text == "Décalitre")
-                        résultat = rép * 100;
+                        résultat = rép / 10;
                     if (comboBoxArrivée.Text == "Gallon (E-U)")
                         résultat = rép / 3.785412;
                     if (comboBoxArrivée.Text == "Litre")
@@ -973,7 +971,6 @@ namespace Hyper_Calculator
                     rép_arrondi = résultat;
                 }
                 // On affiche le résultat
-                textBoxOpération.Text = textBoxOpération.Text + " " + comboBoxDépart.Text;
                 // The double is turned into text with the current culture's default formatting, so
                 // the separator shown matches the one Parse accepts.
                 textResul.Text = rép_arrondi + " " + comboBoxArrivée.Text;
@@ -986,8 +983,7 @@ namespace Hyper_Calculator
             // Si il y a une seule lettre on bloque le programme et affiche un message d'erreur
             else
             {
-                // Shown for any unparsable input, including an empty field or one still carrying a
-                // unit name from the previous result.
+                // Shown for any unparsable input, including an empty field.
                 MessageBox("Saisie incorrecte, réessayez SVP");
                 textBoxOpération.ShowSoftInputOnFocus = false;
                 textBoxOpération.RequestFocus();
