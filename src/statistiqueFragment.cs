@@ -156,8 +156,8 @@ namespace Hyper_Calculator {
                     E = max - min;
                 }
                 else {
-                    // With a single value the range shown is that value itself rather than 0.
-                    E = tableau[0];
+                    // A single value has a range of 0.
+                    E = 0;
                 }
                 textBoxEtendue.Text = "" + E;
             }
@@ -211,8 +211,7 @@ namespace Hyper_Calculator {
                     E = max - min;
                 }
                 else {
-                    // After removing down to zero values this reads the cleared slot and shows 0.
-                    E = tableau[0];
+                    E = 0;
                 }
                 textBoxEtendue.Text = "" + E;
             }
@@ -372,8 +371,7 @@ namespace Hyper_Calculator {
                     valeurs[qc-1] = Double.Parse(labels[i].Text);
                 }
             }
-            // If every label was blanked, nothing is recomputed and tableau stays the new all-zero
-            // array while n and the boxes keep their old values.
+            // If every label was blanked, everything is cleared.
             if(qc>0) {
                 double min, max;
                 for(int i=0;i<qc;i++) {
@@ -414,9 +412,12 @@ namespace Hyper_Calculator {
                     E = max - min;
                 }
                 else {
-                    E = tableau[0];
+                    E = 0;
                 }
                 textBoxEtendue.Text = "" + E;
+            }
+            else {
+                Clear();
             }
         }
     }
