@@ -171,6 +171,7 @@ namespace Hyper_Calculator
         {
 
             res = new string[n];
+            int[] colonne_pivot = new int[n];
             string[,] tabTemp = tabl;
             simplexeFragment kh = new simplexeFragment();
             int j = -1;
@@ -193,12 +194,12 @@ namespace Hyper_Calculator
                         indice_ligne_pivot = k;
                     }
                 }
-                // A column whose remaining entries are all zero is skipped without moving j. With
-                // a singular system, the returned values then come from a matrix that is not fully
-                // reduced.
+                // A column whose remaining entries are all zero is skipped without moving j, and
+                // its unknown is left free.
                 if (kh.Calcul_Valeur(pivot) != 0)
                 {
                     j++;
+                    colonne_pivot[j] = i;
                     for (k = 0; k < y + 1; k++)
                     {
                         // The pivot row is divided by the pivot before the swap, so after the swap
@@ -216,19 +217,16 @@ namespace Hyper_Calculator
 
                     }
 
-                    // z is read before the inner loop overwrites tabTemp[k, j]. This works because
-                    // row j has a 1 at position j, so each row k becomes row k minus z times row
+                    // z is read before the inner loop overwrites tabTemp[k, i]. This works because
+                    // row j has a 1 at position i, so each row k becomes row k minus z times row
                     // j.
                     for (k = 0; k < y; k++)
                     {
                         if (k != j)
                         {
-                            string z = tabTemp[k, j];
+                            string z = tabTemp[k, i];
                             for (int h = 0; h < y + 1; h++)
                             {
-                                // The subtraction uses column j where the pivot was found in
-                                // column i. The two are equal only while no column has been
-                                // skipped.
                                 string s = kh.MettreEnFraction(z + "m" + tabTemp[j, h]);
                                 tabTemp[k, h] = kh.MettreEnFraction(tabTemp[k, h] + "s" + s);
                             }
@@ -236,10 +234,15 @@ namespace Hyper_Calculator
                     }
                 }
             }
-            // After full reduction row i stands for xi = tabTemp[i, n].
+            // After full reduction row i gives the unknown of its pivot column; a free unknown is
+            // given 0.
             for (i = 0; i < n; i++)
             {
-                res[i] = tabTemp[i, n];
+                res[i] = "0";
+            }
+            for (i = 0; i <= j; i++)
+            {
+                res[colonne_pivot[i]] = tabTemp[i, n];
             }
             return res;
         }
@@ -271,7 +274,7 @@ namespace Hyper_Calculator
                 R = Max % Min;
                 Max = Min;
             }
-            return (Min);
+            return (Max);
         }
 
         /// <summary>
@@ -307,9 +310,9 @@ namespace Hyper_Calculator
                     X = X * 10;
                 }
                 // Double.Parse follows the current culture, so one of '.' or ',' may throw here.
-                // The exception is caught by Range_Données. The cast truncates toward zero, and
-                // the int overflows past about nine decimal places.
-                int valeur = (int)(Double.Parse(calcul) * X);
+                // The exception is caught by Range_Données. The product is rounded, so 0,29 gives
+                // 29/100; the int overflows past about nine decimal places.
+                int valeur = (int)Math.Round(Double.Parse(calcul) * X);
                 int pgcd = PGCD(valeur, X);
                 valeur = valeur / pgcd;
                 X = X / pgcd;

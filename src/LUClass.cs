@@ -209,7 +209,7 @@ namespace Hyper_Calculator
                 R = x % y;
                 x = y;
             }
-            return (y);
+            return (x);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Hyper_Calculator
                 {
                     X = X * 10;
                 }
-                int valeur = (int)(Double.Parse(calcul) * X);
+                int valeur = (int)Math.Round(Double.Parse(calcul) * X);
                 int pgcd = PGCD(valeur, X);
                 valeur = valeur / pgcd;
                 X = X / pgcd;
@@ -322,9 +322,8 @@ namespace Hyper_Calculator
                 }
             }
             // The last diagonal entry is computed alone because the middle loop stops at y - 1.
-            // This sum also includes L[y,y]·U[y,y], which is still "0" at this point.
             somme = "0";
-            for (j = 0; j <= y; j++)
+            for (j = 0; j < y; j++)
             {
                 somme = kh.MettreEnFraction(somme + "a" + kh.MettreEnFraction(L[y, j] + "m" + U[j, y]));
             }
