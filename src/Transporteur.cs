@@ -330,9 +330,9 @@ namespace Hyper_Calculator
 		public string Mettre_Virgule(string texte)
 		{ // fonction permettant d'insérer des virgules entre chaque caractère de la chaine
 			int a = texte.Length;
-			// "ABC" becomes "A,B,C": length 3 gives 2*3-1 = 5 characters. An empty string would
-			// give a size of -1.
-			int b = 2 * texte.Length - 1;
+			// "ABC" becomes "A,B,C": length 3 gives 2*3-1 = 5 characters. An empty level, left
+			// when every task is in level 0, stays empty.
+			int b = System.Math.Max(2 * texte.Length - 1, 0);
 			int c = -1;
 			int e = 0;
 			string texte_retour = "";
@@ -571,7 +571,7 @@ namespace Hyper_Calculator
 					}
 				}
 				int l = y.Length;
-				int c = 0;
+				int c = int.Parse(ddta[n]);
 				int e = 0;
 				for (int r = 0; r < (l); r++)
 				{
@@ -582,8 +582,8 @@ namespace Hyper_Calculator
 							e = x - 1;
 						}
 					}
-					// A task's late finish is the earliest late start among its successors; with
-					// no successor it stays 0.
+					// A task's late finish is the earliest late start among its successors; the
+					// final task "α", which has none, finishes with the project.
 					if (r == 0)
 					{
 						c = int.Parse(ddta[e]);

@@ -127,6 +127,9 @@ namespace Hyper_Calculator
 				buttonOk.Enabled = true;
 				textBoxInc.Enabled = true;
 				textBoxInc.Text = "";
+				buttonValider.Text = "Valider les données";
+				tableau1.Visibility = ViewStates.Visible;
+				tableau3.Visibility = ViewStates.Gone;
 			};
 
 
