@@ -162,8 +162,6 @@ namespace Hyper_Calculator
                           textBoxInconnus.Enabled = false;
                           layoutPage00.Visibility = ViewStates.Gone;
                           layoutPage01.Visibility = ViewStates.Visible;
-                          buttonDroit.Visibility = ViewStates.Visible;
-                          buttonGauche.Visibility = ViewStates.Visible;
                           symboles = new Spinner[x];
                           lignSymbol = new String[x];
                           buttonValider.Text = "Recommencer";
@@ -1253,7 +1251,7 @@ namespace Hyper_Calculator
                 r = top % bottom;
                 top = bottom;
             }
-            return bottom;
+            return top;
         }
         /// <summary>
         /// Turns a decimal entry into a reduced fraction string, leaving anything else unchanged.
@@ -1285,7 +1283,7 @@ namespace Hyper_Calculator
                 // double.Parse follows the current culture's decimal separator, so a "." or ","
                 // entry only parses where that separator matches.
                 double num = (double.Parse(calcul) * bottom);
-                int num1 = (int)num;
+                int num1 = (int)Math.Round(num);
 
                 int pgcd0 = PGCD(num1, bottom);
 
@@ -1331,13 +1329,13 @@ namespace Hyper_Calculator
 
             // Width of données. It is the widest row any sign type needs: y+i for the objective,
             // y+2 for a "≤" row (slack and right-hand side), y+3 for a "≥" row (surplus,
-            // artificial and right-hand side), and y+1 for an "=" row. The maximum of these is
+            // artificial and right-hand side), and y+2 for an "=" row. The maximum of these is
             // kept.
             int[] nbrDeNextY = new int[4]; for (int j = 0; j < 4; j++){ nbrDeNextY[j] = 0;}
             nbrDeNextY[0] = y + i;
             if (is0) { nbrDeNextY[1] = y + 2; }
             if (isAr) { nbrDeNextY[2] = y + 3; }
-            if (iseg) { nbrDeNextY[3] = y + 1; }
+            if (iseg) { nbrDeNextY[3] = y + 2; }
              int n = 0;
              for (int j = 0; j < 4; j++)
              {
@@ -1656,8 +1654,8 @@ namespace Hyper_Calculator
             //d = reference de variable artificielle
             i = 0;
             // Counts the extra columns. Each "≤" adds one slack column. Each "≥" adds a surplus
-            // column and an artificial one, and n counts these artificials. Each "=" adds one
-            // column.
+            // column and an artificial one, and n counts these artificials. Each "=" adds an
+            // empty e column and an artificial one.
             for (; i < x; i++)
             {
                 if (lignSymbol[i] == "≤")
@@ -1671,7 +1669,8 @@ namespace Hyper_Calculator
                 }
                 if (lignSymbol[i] == "=")
                 {
-                    M = M + 1; // une var comparée à = nécessite la var artificielle (var d)
+                    M = M + 2; // une var comparée à = nécessite la var artificielle (var d)
+                    n = n + 1;
                 }
             }
             // declaration d'un tableau de N X M - N correspond au nbre de ligne, M au nbre de colonne 
@@ -1732,8 +1731,8 @@ namespace Hyper_Calculator
                     if (a == 0 )
                     // ici ça s'agit de placer la première colonne 
                     {
-                            // Starting basis: a "≤" or "=" row starts with its own e column as the
-                            // basic variable, while a "≥" row starts with the next artificial
+                            // Starting basis: a "≤" row starts with its own e column as the basic
+                            // variable, while a "≥" or "=" row starts with the next artificial
                             // variable, numbered in order of appearance.
                             if (lignSymbol[j - 1] == "≤")
                             {
@@ -1746,7 +1745,8 @@ namespace Hyper_Calculator
                             }
                              if (lignSymbol[j - 1] == "=")
                             {
-                                tableau[j , a] = "e"+(j);
+                                tableau[j , a] = "a" + (d + 1);
+                                d = d + 1;
                             }
                     }
                     if (a > 0 && a <= y)
@@ -1823,7 +1823,7 @@ namespace Hyper_Calculator
 
             // Annulation also fills the coefficients and termes fields that Verificateur,
             // isResolvable and ResolveEqu read, so it has to run before any of them.
-            tableau = Annulation(tableau, N, M, this.x, action);
+            tableau = Annulation(tableau, N, M, x, action);
 
             if (n > 0)
             {
@@ -1896,8 +1896,10 @@ namespace Hyper_Calculator
                 createSolution(i0, tableau, N, M,nomVar);
             }
             // T is the index of the last rendered table. The page buttons treat T as the final
-            // page, the one labelled "Résultats".
+            // page, the one labelled "Résultats", and appear once there are tables to page.
             T = i0;//T= indice du dernier tableau créé
+            buttonDroit.Visibility = ViewStates.Visible;
+            buttonGauche.Visibility = ViewStates.Visible;
         }
 
         private void createTableau(int x, int y, string[,] tab, TableLayout tableau)
@@ -2057,8 +2059,8 @@ namespace Hyper_Calculator
         /// <summary>
         /// Decides whether another pivot is needed, returning "continu" or "fini". While any
         /// non-right-hand-side cell of the objective row still shows "M", the sign of the M part
-        /// (coefficients) decides. When every M part is zero, termes decides instead. Maximising
-        /// continues on any positive value and minimising on any negative value.
+        /// (coefficients) decides, and termes decides for a column whose M part is zero.
+        /// Maximising continues on any positive value and minimising on any negative value.
         /// </summary>
         private string Verificateur(string[,] tab, string action, int X, int Y, int r)
         {
@@ -2147,17 +2149,17 @@ namespace Hyper_Calculator
                         
                     }
                  }
-            if (IszeroOnly)
+            // A column whose M part is zero is decided by its plain term.
                  {
                     for (int col = 1; col < Y - 1; col++)// à partir de zero comme pour les lignes a cause des différentes longueurs (1 à x) et (0 à y)
                     {
 
-                        if (action == "Maximiser" && Calcul_Valeur(termes[col - 1]) > 0)
+                        if (action == "Maximiser" && Calcul_Valeur(coefficients[col - 1]) == 0 && Calcul_Valeur(termes[col - 1]) > 0)
                         {
                             resulat ="continu";
                             return resulat;
                         }
-                        if (action == "Minimiser" && Calcul_Valeur(termes[col - 1]) < 0)
+                        if (action == "Minimiser" && Calcul_Valeur(coefficients[col - 1]) == 0 && Calcul_Valeur(termes[col - 1]) < 0)
                         {
                              resulat = "continu";
                             return resulat;
@@ -2228,15 +2230,13 @@ namespace Hyper_Calculator
                         }
                         else if (Calcul_Valeur(coefficients[mmy - 1]) == origin_Td )
                         {
-                            if (Calcul_Valeur(termes[mmy - 2]) > Calcul_Valeur(termes[mmy - 1]))
-                            {
-                                deter = mmy - 1;
-                            }
-                            if (Calcul_Valeur(termes[mmy - 1]) > Calcul_Valeur(termes[mmy - 2]))
+                            // A tie on the M part goes to the better plain term of the two columns.
+                            if (Calcul_Valeur(termes[mmy - 1]) > Calcul_Valeur(termes[deter - 1]))
                             {
                                 deter = mmy;
+                                estjuste = false;
                             }
-                            if (Calcul_Valeur(termes[mmy - 2]) == Calcul_Valeur(termes[mmy - 1]))
+                            else if (Calcul_Valeur(termes[deter - 1]) == Calcul_Valeur(termes[mmy - 1]))
                             {
                                 deterd = mmy;
                                 estjuste = true;
@@ -2280,16 +2280,13 @@ namespace Hyper_Calculator
                         }
                         else if (Calcul_Valeur(coefficients[mmy - 1]) == fin_Td )
                         {
-                            if (Calcul_Valeur(termes[mmy - 2]) < Calcul_Valeur(termes[mmy - 1]))
-                            {
-                                deter = mmy - 1;
-
-                            }
-                            if (Calcul_Valeur(termes[mmy - 1]) < Calcul_Valeur(termes[mmy - 2]))
+                            // A tie on the M part goes to the better plain term of the two columns.
+                            if (Calcul_Valeur(termes[mmy - 1]) < Calcul_Valeur(termes[deter - 1]))
                             {
                                 deter = mmy;
+                                estjuste = false;
                             }
-                            if (Calcul_Valeur(termes[mmy - 2]) == Calcul_Valeur(termes[mmy - 1]))
+                            else if (Calcul_Valeur(termes[deter - 1]) == Calcul_Valeur(termes[mmy - 1]))
                             {
                                 deterd = mmy;
                                 estjuste = true;
@@ -2766,10 +2763,11 @@ namespace Hyper_Calculator
             label[1, ll].Text = tab[X - 1, Y - 1] + "";
 
 
-           // In the displayed Z, a leading "-" is blanked and any other "-" becomes "+". This
-           // turns the -z row value into Z, for example "-12" into " 12" and "-3-2M" into " 3+2M".
+           // The displayed Z is minus the -z row value: a leading "-" is blanked, a "-" is put in
+           // front of any other non-zero value, and the signs inside are swapped, so "-12" gives
+           // " 12", "4" gives "-4" and "-3-2M" gives " 3+2M".
            char[] chat= label[1, ll].Text.ToCharArray();
-            string ft = "";
+            string ft = label[1, ll].Text[0] == '-' || label[1, ll].Text == "0" ? "" : "-";
             for (int i=0; i<label[1, ll].Text.Length; i++)
             {
                if (label[1, ll].Text[i]== Convert.ToChar("-"))
@@ -2783,6 +2781,10 @@ namespace Hyper_Calculator
                         chat[i] = '+';
                     }
 
+                }
+                else if (label[1, ll].Text[i] == Convert.ToChar("+"))
+                {
+                    chat[i] = '-';
                 }
         
             }
@@ -2844,15 +2846,13 @@ namespace Hyper_Calculator
                         }
                         else if (Calcul_Valeur(coefficients[mmy - 1]) == origin_Td)
                         {
-                            if (Calcul_Valeur(termes[mmy - 2]) > Calcul_Valeur(termes[mmy - 1]))
-                            {
-                                deter = mmy - 1;
-                            }
-                            if (Calcul_Valeur(termes[mmy - 1]) > Calcul_Valeur(termes[mmy - 2]))
+                            // A tie on the M part goes to the better plain term of the two columns.
+                            if (Calcul_Valeur(termes[mmy - 1]) > Calcul_Valeur(termes[deter - 1]))
                             {
                                 deter = mmy;
+                                estjuste = false;
                             }
-                            if (Calcul_Valeur(termes[mmy - 2]) == Calcul_Valeur(termes[mmy - 1]))
+                            else if (Calcul_Valeur(termes[deter - 1]) == Calcul_Valeur(termes[mmy - 1]))
                             {
                                 deterd = mmy;
                                 estjuste = true;
@@ -2894,16 +2894,13 @@ namespace Hyper_Calculator
                         }
                         else if (Calcul_Valeur(coefficients[mmy - 1]) == fin_Td)
                         {
-                            if (Calcul_Valeur(termes[mmy - 2]) < Calcul_Valeur(termes[mmy - 1]))
-                            {
-                                deter = mmy - 1;
-
-                            }
-                            if (Calcul_Valeur(termes[mmy - 1]) < Calcul_Valeur(termes[mmy - 2]))
+                            // A tie on the M part goes to the better plain term of the two columns.
+                            if (Calcul_Valeur(termes[mmy - 1]) < Calcul_Valeur(termes[deter - 1]))
                             {
                                 deter = mmy;
+                                estjuste = false;
                             }
-                            if (Calcul_Valeur(termes[mmy - 2]) == Calcul_Valeur(termes[mmy - 1]))
+                            else if (Calcul_Valeur(termes[deter - 1]) == Calcul_Valeur(termes[mmy - 1]))
                             {
                                 deterd = mmy;
                                 estjuste = true;
