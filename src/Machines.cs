@@ -185,6 +185,16 @@ namespace Hyper_Calculator
 					continue;
 				}
 				bool aprèsOpérande = varcar.Count > 0 && FinOpérande(varcar[varcar.Count - 1]);
+				// Les valeurs non finies que getRésultat écrit se relisent, comme "+Infini"
+				NumberFormatInfo culture = NumberFormatInfo.CurrentInfo;
+				string infini = aprèsOpérande ? null : Array.Find(new[] { culture.PositiveInfinitySymbol, culture.NegativeInfinitySymbol, culture.NaNSymbol },
+					symbole => string.CompareOrdinal(Calcul, i, symbole, 0, symbole.Length) == 0);
+				if (infini != null)
+				{
+					varcar.Add(Nombre(double.Parse(infini)));
+					i += infini.Length;
+					continue;
+				}
 				int début = i;
 				if ((Calcul[i] == '+' || Calcul[i] == '-') && !aprèsOpérande && i + 1 < taille && Chiffre(Calcul[i + 1], hexa))
 					i++;

@@ -330,17 +330,18 @@ namespace Hyper_Calculator
                                 données[count, 8] = Math.Abs(x2 - x1) / (2 * Math.Abs(Xm)) + "";
                                 #endregion
 
-                                // Keeps the half whose endpoints give f values of opposite sign.
+                                // Keeps the half whose endpoints give f values of opposite sign, or
+                                // a zero, so a root met exactly stays in the interval.
                                 // Example: f(x)=x²-2 on [0;2] gives Xm=1 and
                                 // f(0)·f(1)=(-2)(-1)=2>0, so the left test fails. Then
                                 // f(1)·f(2)=(-1)(2)<0, so X1 becomes 1 and the next interval is
                                 // [1;2]. The f values are read back from the strings stored in the
                                 // table, so double.Parse must accept what Imageur returns.
-                                if (double.Parse(données[count, 4]) * double.Parse(données[count, 6]) < 0)
+                                if (double.Parse(données[count, 4]) * double.Parse(données[count, 6]) <= 0)
                                 {
                                     x2 = Xm;
                                 }
-                                else if (double.Parse(données[count, 6]) * double.Parse(données[count, 5]) < 0)
+                                else if (double.Parse(données[count, 6]) * double.Parse(données[count, 5]) <= 0)
                                 {
                                     x1 = Xm;
                                 }
@@ -442,7 +443,6 @@ namespace Hyper_Calculator
 
                     Xm = 0;
 
-                    errorType = "";
                     buttonExécuter.Text = "Exécuter l'algorithme";
                 }
             };

@@ -297,8 +297,9 @@ namespace Hyper_Calculator
             bPuissance.Click += (sender, e) =>
             {
                 // Appends "^" at the end of the text rather than at the caret, and adds no implied
-                // multiplication.
+                // multiplication. The caret follows it, as setting the text moves it to 0.
                 textbox.Text += "^";
+                textbox.SetSelection(textbox.Text.Length);
             };
 
             bRacine.Click += (sender, e) =>

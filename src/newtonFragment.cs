@@ -407,7 +407,6 @@ namespace Hyper_Calculator
                     N = 0;
                     n = 0;
                     epsilon = 0.0;
-                    errorType = "";
 
                     //faire les changement sur le bouton
                     buttonExécuter.Text = "Exécuter l'algorithme";

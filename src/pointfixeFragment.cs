@@ -318,7 +318,6 @@ namespace Hyper_Calculator
 					buttonBack.Enabled = false;
 					useCritère = false;
 					end = false;
-					errorType = "";
 					fonctionF = "";
 					fonctionG = "";
 					X0 = 0.0;

@@ -351,7 +351,6 @@ namespace Hyper_Calculator
 						N = 0;
 						n = 0;
 						epsilon = 0;
-						errorType = "";
 						buttonExécuter.Text = "Exécuter l'algorithme";
 					}
 				};

@@ -375,7 +375,6 @@ namespace Hyper_Calculator
 
 					epsilon = 0;
 
-					errorType = "";
 
 					buttonExécuter.Text = "Exécuter l'algorithme";
 				}
