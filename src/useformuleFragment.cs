@@ -153,10 +153,10 @@ namespace Hyper_Calculator
                     // Variables are substituted one after another as plain text, in the order of
                     // the variables array. Each Replace works on the text left by the previous
                     // ones. For "a*b" with a=2 and b=5, this gives "2*5".
-                    string calcul               = formuletemp.Replace(variables[0],arg01[0]);
+                    string calcul               = formuletemp;
                     if (n>0)
                     {
-                        for (int i=1;i<n;i++)
+                        for (int i=0;i<n;i++)
                         {
                             calcul = calcul.Replace(variables[i],arg01[i]);
                         }

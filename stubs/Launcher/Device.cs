@@ -238,6 +238,8 @@ namespace Launcher
                     line += " = \"" + spinner.GetItemAtPosition(spinner.SelectedItemPosition) + "\"";
                 else if (view is TextView)
                     line += " \"" + text.Replace("\n", "\\n") + "\"";
+                if (view is ImageView image && image.ImageResource != 0)
+                    line += " " + AppResources.NameOf("Drawable", image.ImageResource);
                 if (view is CompoundButton compound)
                     line += compound.Checked ? " [x]" : " [ ]";
                 if ((view as TextView)?.CurrentTextColor == Color.Red.ToArgb())
