@@ -68,6 +68,19 @@ namespace Launcher
 
         Dialog TopDialog => StandIn.Dialogs.LastOrDefault();
 
+        /// <summary>The view at ID[/i/j] in the dialog on top, else on the screen; null if none.</summary>
+        public View Find(string path)
+        {
+            var root = TopDialog?.Content ?? Activity.Content;
+            string[] parts = path.Split('/');
+            int id = AppResources.ValueOf("Id", parts[0]);
+            var all = Views(root).Where(v => v.Id == id).ToList();
+            var view = all.FirstOrDefault(v => v.IsShown) ?? all.FirstOrDefault();
+            foreach (string index in parts.Skip(1))
+                view = (view as ViewGroup)?.GetChildAt(int.Parse(index));
+            return view;
+        }
+
         /// <summary>The view the user can reach: in the dialog on top if there is one.</summary>
         string Find(string path, out View view)
         {
@@ -76,21 +89,14 @@ namespace Launcher
                 return "a popup menu is shown";
             if (TopDialog != null && TopDialog.Content == null)
                 return "a dialog is shown";
-            var root = TopDialog?.Content ?? Activity.Content;
-            string[] parts = path.Split('/');
-            int id;
             try
             {
-                id = AppResources.ValueOf("Id", parts[0]);
+                view = Find(path);
             }
             catch (InvalidOperationException e)
             {
                 return e.Message;
             }
-            var all = Views(root).Where(v => v.Id == id).ToList();
-            view = all.FirstOrDefault(v => v.IsShown) ?? all.FirstOrDefault();
-            foreach (string index in parts.Skip(1))
-                view = (view as ViewGroup)?.GetChildAt(int.Parse(index));
             if (view == null)
                 return "no view " + path + " on the screen";
             if (!view.IsShown)
