@@ -38,8 +38,6 @@ namespace Android.Views
         /// <summary>A background resource is kept as its number, never loaded.</summary>
         public int BackgroundResource { get; private set; }
 
-        public int MinimumWidth { get; private set; }
-
         /// <summary>Set on the root of the activity's content and of each dialog shown.</summary>
         internal bool IsRoot { get; set; }
 
@@ -49,7 +47,7 @@ namespace Android.Views
 
         public void SetBackgroundColor(Color color) => BackgroundResource = 0;
 
-        public void SetMinimumWidth(int minWidth) => MinimumWidth = minWidth;
+        public void SetMinimumWidth(int minWidth) { }
 
         public virtual bool RequestFocus() => Visibility == ViewStates.Visible;
 
@@ -132,20 +130,7 @@ namespace Android.Views
             public const int FillParent = -1;
             public const int WrapContent = -2;
 
-            public LayoutParams(int width, int height)
-            {
-                Width = width;
-                Height = height;
-            }
-
-            public int Width { get; set; }
-
-            public int Height { get; set; }
-        }
-
-        public class MarginLayoutParams : LayoutParams
-        {
-            public MarginLayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(int width, int height) { }
         }
     }
 
@@ -201,8 +186,6 @@ namespace Android.Views
 
     public interface IMenuItem
     {
-        int ItemId { get; }
-
         Java.Lang.ICharSequence TitleFormatted { get; }
     }
 
@@ -215,8 +198,6 @@ namespace Android.Views
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
     {
-        public int ItemId { get; set; }
-
         public Java.Lang.ICharSequence TitleFormatted { get; set; }
     }
 
@@ -232,14 +213,7 @@ namespace Android.Views
         internal void Inflate(int menuRes)
         {
             foreach (var item in AppResources.Menu(menuRes).Elements("item"))
-            {
-                string id = AppResources.Attribute(item, "id");
-                Items.Add(new MenuItem
-                {
-                    ItemId = id == null ? 0 : AppResources.Id(id),
-                    TitleFormatted = new Java.Lang.CharSequence(AppResources.Text(AppResources.Attribute(item, "title"))),
-                });
-            }
+                Items.Add(new MenuItem { TitleFormatted = new Java.Lang.CharSequence(AppResources.Text(AppResources.Attribute(item, "title"))) });
         }
 
         internal static IMenu Create() => new Menu();

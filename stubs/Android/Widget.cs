@@ -104,7 +104,7 @@ namespace Android.Widget
     {
         public LinearLayout(Context context) : base(context) { }
 
-        public new class LayoutParams : MarginLayoutParams
+        public new class LayoutParams : ViewGroup.LayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
         }
@@ -219,25 +219,16 @@ namespace Android.Widget
         }
 
         internal void ReportSelection() =>
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, SelectedItemPosition, SelectedItemPosition));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(SelectedItemPosition));
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemSelectedEventArgs(int position)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
             public int Position { get; }
-
-            public long Id { get; }
         }
     }
 
@@ -272,10 +263,7 @@ namespace Android.Widget
         {
             if (context == null)
                 throw new NullReferenceException("PopupMenu on a null context");
-            Anchor = anchor;
         }
-
-        public View Anchor { get; }
 
         public IMenu Menu => menu;
 
