@@ -1,5 +1,5 @@
-// The launcher: starts the app on the stand-in device, then reads one command a line from
-// standard input and prints the screen after each.
+// Stand-in for the phone's launcher: starts the app on the stand-in device, then reads one
+// command a line from standard input and prints the screen after each.
 using System;
 
 namespace Launcher
