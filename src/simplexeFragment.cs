@@ -901,8 +901,8 @@ namespace Hyper_Calculator
         /// </summary>
         public string MettreEnFraction(string calcul)
         {
-            int[] numD = new int[2];
-            int[] numN = new int[2];
+            long[] numD = new long[2];
+            long[] numN = new long[2];
             int numNou = 0;
             numN[0] = 1; numN[1] = 1;
             string choixNoud = "0";
@@ -961,7 +961,7 @@ namespace Hyper_Calculator
                 {
                     numA = numA + "+";
                 }
-                // Both '.' and ',' are kept as a comma, but the operands are read with int.Parse,
+                // Both '.' and ',' are kept as a comma, but the operands are read with long.Parse,
                 // so only integer parts and fractions are expected here.
                 if (calcul[i] == Convert.ToChar(".") || calcul[i] == Convert.ToChar(",")) // la virgule différe entre programation et calcul manuel
                 {
@@ -973,13 +973,13 @@ namespace Hyper_Calculator
 
                     if (choixNoud == "0")
                     {
-                        numD[numNou] = int.Parse(numA);
+                        numD[numNou] = long.Parse(numA);
                         numA = "";
                         choixNoud = "00";
                     }
                     if (choixNoud == "1")
                     {
-                        numD[numNou] = int.Parse(numA);
+                        numD[numNou] = long.Parse(numA);
                         numA = "";
                         choixNoud = "11";
                     }
@@ -992,14 +992,14 @@ namespace Hyper_Calculator
                     //cette procédure recherche l'opérateur qui sépare deux fractions
                     if (choixNoud == "00")
                     {
-                        numN[numNou] = int.Parse(numA);
+                        numN[numNou] = long.Parse(numA);
                         numA = "";
                         numNou = 1;
                         choixNoud = "1";
                     }
                     if (choixNoud == "0")
                     {
-                        numD[numNou] = int.Parse(numA);
+                        numD[numNou] = long.Parse(numA);
                         numA = "";
                         numN[numNou] = 1;
                         numNou = 1;
@@ -1014,12 +1014,12 @@ namespace Hyper_Calculator
                
                     if (choixNoud == "11")
                     {
-                        numN[numNou] = int.Parse(numA);
+                        numN[numNou] = long.Parse(numA);
                         numA = "";
                     }
                     if (choixNoud == "1")
                     {
-                        numD[numNou] = int.Parse(numA);
+                        numD[numNou] = long.Parse(numA);
                         numA = "";
                         numN[numNou] = 1;
                     }
@@ -1057,9 +1057,9 @@ namespace Hyper_Calculator
             {
                
                 // Division cross-multiplies: (p/q)/(r/s) = (p*s)/(q*r).
-                int num1d = numD[0] * numN[1];
-                int num2d = numD[1] * numN[0];
-                int pgcd0d = PGCD(num1d, num2d);
+                long num1d = numD[0] * numN[1];
+                long num2d = numD[1] * numN[0];
+                long pgcd0d = PGCD(num1d, num2d);
                 // PGCD returns 0 only when both inputs are 0. Replacing it with 1 avoids a
                 // division by zero.
                 if (pgcd0d == 0)
@@ -1105,9 +1105,9 @@ namespace Hyper_Calculator
             if (operateur == "m")
             {
                
-                int num1m = numD[0] * numD[1]; 
-                int num2m = numN[0] * numN[1]; 
-                int pgcd0m = PGCD(num1m, num2m);
+                long num1m = numD[0] * numD[1]; 
+                long num2m = numN[0] * numN[1]; 
+                long pgcd0m = PGCD(num1m, num2m);
               
                 if (pgcd0m == 0)
                 {
@@ -1146,9 +1146,9 @@ namespace Hyper_Calculator
                
                 // Subtraction uses the common denominator q*s. For example, 1/2 - 1/3 gives
                 // (3-2)/6 = 1/6.
-                int num1s = (numD[0] * numN[1])-( numD[1] * numN[0]); 
-                int num2s = numN[0] * numN[1]; 
-                int pgcd0s = PGCD(num1s, num2s);
+                long num1s = (numD[0] * numN[1])-( numD[1] * numN[0]); 
+                long num2s = numN[0] * numN[1]; 
+                long pgcd0s = PGCD(num1s, num2s);
               
                 if (pgcd0s == 0)
                 {
@@ -1185,9 +1185,9 @@ namespace Hyper_Calculator
             {
                 
                
-                int num1a = (numD[0] * numN[1] )+ (numD[1] * numN[0]); 
-                int num2a = numN[0] * numN[1]; 
-                int pgcd0a = PGCD(num1a, num2a);
+                long num1a = (numD[0] * numN[1] )+ (numD[1] * numN[0]); 
+                long num2a = numN[0] * numN[1]; 
+                long pgcd0a = PGCD(num1a, num2a);
                
                 if (pgcd0a == 0)
                 {
@@ -1230,12 +1230,12 @@ namespace Hyper_Calculator
         /// PGCD(12,18) = 6, and PGCD(5,0) = 5. Both zero gives 0, which every caller has to guard
         /// against before dividing.
         /// </summary>
-        private Int32 PGCD(int a, int b)
+        private long PGCD(long a, long b)
         {
 
-            int top, bottom, r;
-            int ra = Math.Abs(a);
-            int rb = Math.Abs(b);
+            long top, bottom, r;
+            long ra = Math.Abs(a);
+            long rb = Math.Abs(b);
             if (ra > rb)
             {
                 top = ra; bottom = rb;
@@ -1285,7 +1285,7 @@ namespace Hyper_Calculator
                 double num = (double.Parse(calcul) * bottom);
                 int num1 = (int)Math.Round(num);
 
-                int pgcd0 = PGCD(num1, bottom);
+                int pgcd0 = (int)PGCD(num1, bottom);
 
                 num1 = num1 / pgcd0;
                 bottom = bottom / pgcd0;

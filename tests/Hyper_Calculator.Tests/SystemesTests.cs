@@ -39,6 +39,16 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void GaussNeDébordePasSurDesProduitsDeFractions()
+        {
+            Démarre("menu Affichage", "tap systemeBt", "tap gaussbt", "type edittext_inc 3", "tap button_valider");
+            Remplit("gauss_tableau1", new[] { "13", "28", "29", "-29" }, new[] { "24", "-13", "8", "12" }, new[] { "14", "-20", "14", "25" });
+            Touche("button_valider");
+
+            Assert.Equal("  x1 = -3999/15200   ", Texte("gauss_tableau2/1/0"));
+        }
+
+        [Fact]
         public void GaussSurUnSystèmeSingulierLaisseLaVariableLibreÀZéro()
         {
             Démarre("menu Affichage", "tap systemeBt", "tap gaussbt", "type edittext_inc 3", "tap button_valider");
