@@ -1015,6 +1015,10 @@ namespace Hyper_Calculator
 				{
 					N = InverseBit(N);
 					N = Ajoute_1(N);
+					// The padding 0 of a bit + 1 digit string is now a 1; a value that fits in bit
+					// digits keeps a single sign bit.
+					if (N.Length == bit + 1 && N[1] == '1')
+						N = N.Substring(1);
 				}
 				depEnBase10 = TraiteBase2(N, bit);
 			}
@@ -1073,8 +1077,8 @@ namespace Hyper_Calculator
 
 		/// <summary>
 		/// Subtracts 1 from a binary string with borrow and keeps the width. For example, "1000"
-		/// becomes "0111". For an all-zeros string the borrow passes the first digit, and the
-		/// result is "".
+		/// becomes "0111". For an all-zeros string the borrow passes the first digit and is taken
+		/// from the sign bit that TraiteBase2 dropped: "0000000" gives "01111111".
 		/// </summary>
 		private static string Retranche_1(string nombre_Bin)
 		{
@@ -1095,7 +1099,7 @@ namespace Hyper_Calculator
 			{
 				nombre_Binaire[N] = '1';
 				N = vi - 1;
-				while (N >= 0)
+				while (vi > 0)
 				{
 					vi--;
 					if (nombre_Binaire[vi] == '1')
@@ -1112,6 +1116,7 @@ namespace Hyper_Calculator
 						nombre_Binaire[vi] = '1';
 					}
 				}
+				return "0" + new string(nombre_Binaire);
 			}
 			return retranche_1;
 		}
@@ -1164,7 +1169,7 @@ namespace Hyper_Calculator
 			{
 				nombre_Binaire[N] = '0';
 				N = vi - 1;
-				while (N >= 0)
+				while (vi > 0)
 				{
 					vi--;
 					if (nombre_Binaire[vi] == '0')

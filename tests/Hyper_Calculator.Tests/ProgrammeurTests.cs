@@ -26,6 +26,23 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void LaPlusPetiteValeurDUnMotSeLit()
+        {
+            Démarre("menu Affichage", "tap proBt");
+
+            Assert.Equal("= -128", Calcule("0", "1", "0", "button1", "button0", "button0", "button0", "button0", "button0", "button0", "button0"));
+            Assert.Equal("= -32768", Calcule("1", "3", "0", "button8", "button0", "button0", "button0"));
+        }
+
+        [Fact]
+        public void UnOctalNégatifSurNeufChiffresTientDansLeMot()
+        {
+            Démarre("menu Affichage", "tap proBt");
+
+            Assert.Equal("= -100", Calcule("0", "2", "0", "buttonMoins", "button1", "button4", "button4"));
+        }
+
+        [Fact]
         public void LesChiffresQueLaBaseNAPasSontDésactivés()
         {
             Démarre("menu Affichage", "tap proBt", "pick spinnerBaseDep 1");
