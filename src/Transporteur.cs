@@ -157,6 +157,8 @@ namespace Hyper_Calculator
 			}
 			Précédents_immédiats(tab1);
 			Niveau(tab1);
+			if (!getSaisieCorrecte())
+				return;
 			Début_tôt(tab1);
 			Début_tard(tab1);
 			Fin_tôt(tab1);
@@ -264,6 +266,7 @@ namespace Hyper_Calculator
 			if (p == "")
 			{
 				MessageBox01("Saisie erronée. RECOMMENCER.\nPour les taches sans précédents, laissez la colonne\ndes précédents vide ou mettez juste un tiret");
+				return;
 			}
 			else
 			{
@@ -293,7 +296,7 @@ namespace Hyper_Calculator
 					string ss = "";
 					for (int z = 0; z < m; z++)
 					{
-						if (c[z] != ' ' && c[z] != ',')
+						if (c[z] != ' ' && c[z] != ',' && c[z] != ';')
 						{
 							ss += c[z].ToString();
 						}
@@ -688,6 +691,12 @@ namespace Hyper_Calculator
 			{
 				textBox[i, j].Text = marge_t[i - 1];
 			}
+		}
+
+		// Niveau leaves level 0 empty, after its message, when every task has a predecessor.
+		public bool getSaisieCorrecte()
+		{
+			return niveau[0] != null;
 		}
 
 		public string getNiveaux()

@@ -89,6 +89,11 @@ namespace Hyper_Calculator
 					// value in its constructor.
 					tab = page.getValeurs();
 					page2 = new Transporteur(tab, n, tableau2, container.Context);
+					if (!page2.getSaisieCorrecte())
+					{ // les lignes seront reconstruites au prochain clic
+						tableau2.RemoveAllViewsInLayout();
+						return;
+					}
 					tableau1.Visibility = ViewStates.Gone;
 					tableau2.Visibility = ViewStates.Visible;
 					buttonEffacer.Enabled = true; //rendre cliquable le bouton Effacer

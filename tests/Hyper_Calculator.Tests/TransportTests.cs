@@ -46,6 +46,28 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void SansTâcheInitialeLeMessageSuffitEtLaCorrectionEstValidée()
+        {
+            Démarre("menu Affichage", "tap optimisationBt", "tap transportbt");
+            Projet("A:3:0", "B:2:A");
+
+            Assert.StartsWith("ATTENTION: Saisie erronée. RECOMMENCER.", Dialogue);
+            appareil.Do("tap \"OK\"", "type tableau1/2/2 -", "tap buttonValider");
+            Assert.Equal("5", Texte("tableau2/4/7"));
+        }
+
+        [Fact]
+        public void LePointVirguleSépareLesPrécédents()
+        {
+            Démarre("menu Affichage", "tap optimisationBt", "tap transportbt");
+            Projet("A:3:", "B:5:", "C:2:A;B");
+            Touche("buttonValider");
+
+            Assert.Equal("Niveau 0 : A,B     Niveau 1 : C     ", Texte("labelNiveau"));
+            Assert.Equal("7", Texte("labelDurée"));
+        }
+
+        [Fact]
         public void UnNombreDeTâchesInvalideEstRefusé()
         {
             Démarre("menu Affichage", "tap optimisationBt", "tap transportbt", "type textBoxIncrement deux", "tap buttonOk");
