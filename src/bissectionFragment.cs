@@ -222,6 +222,7 @@ namespace Hyper_Calculator
 
                         if (useCritère == true)
                         {
+                            N = 0; // un N lu lors d'un essai précédent ne borne pas ce calcul
                             pont01.setOpération(textBoxEpsilon.Text);
                             pont01.Calculateur();
                             try

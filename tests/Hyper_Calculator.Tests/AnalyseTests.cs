@@ -68,6 +68,21 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void BissectionÀEpsilonAprèsUnEssaiSansRacineNEstPasBornéeParN()
+        {
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt");
+            Écrit("textBoxFonction", "X^2+1");
+            Écrit("textBoxX1", "0");
+            Écrit("textBoxX2", "2");
+            appareil.Do("type textBoxN 3", "tap buttonExecuter", "tap \"OK\"", "tap \"OK\"");
+            Écrit("textBoxFonction", "X^2-2");
+            Écrit("textBoxX1", "1");
+            appareil.Do("check checkboxArret", "type textBoxEpsilon 0,001", "tap buttonExecuter");
+
+            Assert.StartsWith("10;1,4140625;1,416015625;1,4150390625", DernièreLigne("pageTab"));
+        }
+
+        [Fact]
         public void BissectionGardeUneRacineAtteinteExactement()
         {
             Démarre("menu Affichage", "tap analyseBt", "tap algobt");
