@@ -279,8 +279,11 @@ namespace Hyper_Calculator
 					if (Calcul[i] == '*')
 					{
 						// When '!' comes before the operator, only the operator token is emitted
-						// and no pending number is closed.
-						if (Calcul[i - 1] != '!')
+						// and no pending number is closed. With nothing before it, it has no left
+						// operand.
+						if (i == 0)
+							errorFound = true;
+						else if (Calcul[i - 1] != '!')
 						{
 							if (isNegatif == true)
 							{
@@ -321,7 +324,9 @@ namespace Hyper_Calculator
 					}
 					if (Calcul[i] == '/')
 					{
-						if (Calcul[i - 1] != '!')
+						if (i == 0)
+							errorFound = true;
+						else if (Calcul[i - 1] != '!')
 						{
 							if (isNegatif == true)
 							{
@@ -596,6 +601,12 @@ namespace Hyper_Calculator
 							{
 								cap += chaine[k];
 							}
+							// No ')' after the last '(': the group can never be replaced.
+							if (ConstrucParenFerm < ConstrucParenOuv)
+							{
+								errorLog = "ERREUR, Parenthèses ouvertes jamais fermées. \n Veuillez corriger";
+								errorFound = true;
+							}
 							break;
 						}
 					}
@@ -791,13 +802,17 @@ namespace Hyper_Calculator
 		}
 
 		/// <summary>
-		/// Writes a non-negative whole N as digits of baseAriv, adding zeros in front up to bit
-		/// digits. Division by the base collects digits least significant first, and they are then
-		/// read in reverse.
+		/// Writes a non-negative whole N as digits of baseAriv, adding zeros in front up to the
+		/// digits of a bit-wide word (8 bits: 8 binary, 3 octal or 2 hex digits). Division by the
+		/// base collects digits least significant first, and they are then read in reverse.
 		/// </summary>
 		private string ConvertirEnBaseX(double N, int baseAriv, int bit)
 		{
 			string binaire = "";
+			if (baseAriv == 8)
+				bit = (bit + 2) / 3;
+			if (baseAriv == 16)
+				bit = bit / 4;
 			if (baseAriv == 2 || baseAriv == 8)
 			{
 				int bcd = baseAriv;

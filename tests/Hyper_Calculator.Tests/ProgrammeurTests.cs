@@ -20,7 +20,8 @@ namespace Hyper_Calculator.Tests
             Démarre("menu Affichage", "tap proBt");
 
             Assert.Equal("= 11111111", Calcule("0", "0", "1", "button2", "button5", "button5"));
-            Assert.Equal("= 0000000B", Calcule("0", "0", "3", "button1", "button1"));
+            Assert.Equal("= 0B", Calcule("0", "0", "3", "button1", "button1"));
+            Assert.Equal("= 377", Calcule("0", "0", "2", "button2", "button5", "button5"));
             Assert.Equal("= 00000000", Calcule("0", "0", "1", "button0"));
             Assert.Equal("= 4294967295", Calcule("3", "3", "0", "buttonF", "buttonF", "buttonF", "buttonF", "buttonF", "buttonF", "buttonF", "buttonF"));
         }
