@@ -274,7 +274,7 @@ namespace Hyper_Calculator
 			}
 			// Each pass removes the tasks of the last level from every predecessor list, and the
 			// tasks left with an empty list form the next level. The loop stops once every task is
-			// marked; with a cycle it never ends.
+			// marked, or when a pass frees no task (a cycle or an unknown predecessor).
 			do
 			{
 				flag = false;
@@ -296,7 +296,7 @@ namespace Hyper_Calculator
 					string ss = "";
 					for (int z = 0; z < m; z++)
 					{
-						if (c[z] != ' ' && c[z] != ',' && c[z] != ';')
+						if (c[z] != ' ' && c[z] != ',' && c[z] != ';' && c[z] != '-')
 						{
 							ss += c[z].ToString();
 						}
@@ -320,6 +320,12 @@ namespace Hyper_Calculator
 					{
 						flag = true;
 					}
+				}
+				if (flag == true && p == "")
+				{
+					MessageBox01("Saisie erronée. RECOMMENCER.\nLes précédents forment une boucle ou\nnomment une tâche absente du tableau");
+					niveau[0] = null; // aucun niveau n'est retenu
+					return;
 				}
 			} while (flag == true);
 			// niveau_taille is the index of the last level, so later loops include it with <=.
@@ -693,7 +699,8 @@ namespace Hyper_Calculator
 			}
 		}
 
-		// Niveau leaves level 0 empty, after its message, when every task has a predecessor.
+		// Niveau leaves level 0 empty, after its message, when every task has a predecessor or
+		// when the predecessors can never be placed.
 		public bool getSaisieCorrecte()
 		{
 			return niveau[0] != null;

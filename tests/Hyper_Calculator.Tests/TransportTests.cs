@@ -57,13 +57,29 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
-        public void LePointVirguleSépareLesPrécédents()
+        public void UneBoucleEntrePrécédentsEstSignaléeEtLaCorrectionValidée()
+        {
+            Démarre("menu Affichage", "tap optimisationBt", "tap transportbt");
+            Projet("A:3:", "B:2:C", "C:4:B");
+
+            Assert.StartsWith("ATTENTION: Saisie erronée. RECOMMENCER.", Dialogue);
+            appareil.Do("tap \"OK\"", "type tableau1/3/2 A", "tap buttonValider");
+            Assert.Equal("9", Texte("tableau2/5/7"));
+        }
+
+        [Fact]
+        public void LePointVirguleEtLeTiretSéparentLesPrécédents()
         {
             Démarre("menu Affichage", "tap optimisationBt", "tap transportbt");
             Projet("A:3:", "B:5:", "C:2:A;B");
             Touche("buttonValider");
 
             Assert.Equal("Niveau 0 : A,B     Niveau 1 : C     ", Texte("labelNiveau"));
+            Assert.Equal("7", Texte("labelDurée"));
+
+            Touche("buttonEffacer");
+            Projet("A:3:", "B:5:", "C:2:A-B");
+            Touche("buttonValider");
             Assert.Equal("7", Texte("labelDurée"));
         }
 
