@@ -233,6 +233,9 @@ namespace Hyper_Calculator
                             {
                                 saisiecorrecte = true;
                             }
+                            // ∆x and Er are never negative, so epsilon must be above zero.
+                            if (epsilon <= 0)
+                                saisiecorrecte = true;
                         }
                         #endregion
 
@@ -278,6 +281,7 @@ namespace Hyper_Calculator
 
                             #region Algorithme
                             fonction = textBoxFonction.Text;
+                            end = false; // un arrêt laissé par un essai avorté ne compte pas
 
                             do
                             {
@@ -308,6 +312,13 @@ namespace Hyper_Calculator
                                     else
                                     {
                                         end = false;
+                                    }
+                                    // Once Xm equals an end, the interval no longer shrinks and
+                                    // epsilon can never be reached.
+                                    if (!end && (Xm == x1 || Xm == x2))
+                                    {
+                                        MessageBox("L'algorithme ne converge pas. Vérifier toutes vos entrées SVP");
+                                        break;
                                     }
                                 }
                                 #endregion
@@ -349,13 +360,14 @@ namespace Hyper_Calculator
                                 else
                                 {
                                     MessageBox(fonction + " n'a pas de racines dans l'intervalle [" + x1 + " ; " + x2 + "]");
-                                    // The combo box and epsilon box are not re-enabled here.
-                                    // checkBoxArret keeps its checked state, but its Click handler
-                                    // is not run again to restore them.
+                                    // checkBoxArret keeps its checked state, so the boxes of
+                                    // that mode are the ones enabled again.
                                     textBoxFonction.Enabled = true;
                                     textBoxX1.Enabled = true;
                                     textBoxX2.Enabled = true;
-                                    textBoxN.Enabled = true;
+                                    textBoxN.Enabled = !useCritère;
+                                    textBoxEpsilon.Enabled = useCritère;
+                                    comboBoxCritère.Enabled = useCritère;
                                     checkBoxArret.Enabled = true;
 
                                     recalcul = true;

@@ -229,6 +229,7 @@ namespace Hyper_Calculator
                         if (useCritère == true)
                         {
                             // Like X0, epsilon is evaluated as an expression before it is parsed.
+                            N = 0; // un N lu lors d'un essai précédent ne borne pas ce calcul
                             pont01.setOpération(textBoxEpsilon.Text);
                             pont01.Calculateur();
 
@@ -240,7 +241,11 @@ namespace Hyper_Calculator
                             {
                                 chk1 = true;
                             }
-
+                            // ∆x and Er are never negative, so epsilon must be above zero.
+                            if (epsilon <= 0)
+                            {
+                                chk1 = true;
+                            }
                         }
 
                         if (chk1 == true)
@@ -270,7 +275,8 @@ namespace Hyper_Calculator
                             else
                             {
                                 // In tolerance mode the step count is unknown, so a fixed capacity
-                                // is used. A run needing more steps than this throws.
+                                // is used. A run needing more steps than this stops without a
+                                // table.
                                 données = new string[999999, 5];
                                 X = new string[999999];
                             }
@@ -330,6 +336,13 @@ namespace Hyper_Calculator
                                     else
                                     {
                                         end = false;
+                                    }
+                                    // A NaN error never drops below epsilon, and X has no room past
+                                    // its last slot.
+                                    if (!end && (double.IsNaN(errorTest) || i + 2 == X.Length))
+                                    {
+                                        MessageBox("L'algorithme ne converge pas. Vérifier toutes vos entrées SVP");
+                                        break;
                                     }
                                 }
 

@@ -178,6 +178,7 @@ namespace Hyper_Calculator
 					}
 					if (useCritère)
 					{
+						N = 0; // un N lu lors d'un essai précédent ne borne pas ce calcul
 						pont01.setOpération(textBoxEpsilon.Text);
 						pont01.Calculateur();
 						try
@@ -185,6 +186,11 @@ namespace Hyper_Calculator
 							epsilon = double.Parse(pont01.getRésultat());
 						}
 						catch (Exception ex)
+						{
+							saisie_correcte = true;
+						}
+						// ∆x and Er are never negative, so epsilon must be above zero.
+						if (epsilon <= 0)
 						{
 							saisie_correcte = true;
 						}
@@ -211,8 +217,8 @@ namespace Hyper_Calculator
 					}
 					else {
 						// With a tolerance there is no step count, so the buffers get a fixed
-						// 999999 rows; a run that never drops below epsilon stops only when X[k +
-						// 1] runs past that size.
+						// 999999 rows; a run that never drops below epsilon stops, without a
+						// table, at the last of them.
 						données = new string[999999, 5];
 						X = new string[999999];
 					}
@@ -243,8 +249,8 @@ namespace Hyper_Calculator
 							if (errorType == "1")
 							{
 								// Relative error divides by |X[k+1]|, so an iterate of exactly 0
-								// gives Infinity or NaN; NaN is never below epsilon, so that step
-								// does not end the run.
+								// gives Infinity or NaN; NaN is never below epsilon, so the run
+								// stops below as one that does not converge.
 								E = Math.Abs(double.Parse(X[k + 1]) - double.Parse(X[k])) / Math.Abs(double.Parse(X[k + 1]));
 							}
 							if (errorType == "0")
@@ -258,6 +264,13 @@ namespace Hyper_Calculator
 							}
 							else {
 								end = false;
+							}
+							// A NaN error never drops below epsilon, and X has no room past its
+							// last slot.
+							if (!end && (double.IsNaN(E) || k + 2 == X.Length))
+							{
+								MessageBox("L'algorithme ne converge pas. Vérifier toutes vos entrées SVP");
+								break;
 							}
 
 						}

@@ -202,12 +202,18 @@ namespace Hyper_Calculator
 
 						if (useCritère)
 						{
+							N = 0; // un N lu lors d'un essai précédent ne borne pas ce calcul
 							pont01.setOpération (textBoxEpsilon.Text);
 							pont01.Calculateur ();
 							try
 							{
 								epsilon = double.Parse (pont01.getRésultat ());
 							} catch (Exception)
+							{
+								exception = true;
+							}
+							// ∆x and Er are never negative, so epsilon must be above zero.
+							if (epsilon <= 0)
 							{
 								exception = true;
 							}
@@ -239,7 +245,8 @@ namespace Hyper_Calculator
 						} else
 						{
 							// With a tolerance there is no step count, so a fixed large capacity
-							// bounds how many steps can be stored.
+							// bounds how many steps can be stored; a run that needs more stops
+							// without a table.
 							données = new string[999999, 6];
 							X = new string[999999];
 						}
@@ -293,6 +300,13 @@ namespace Hyper_Calculator
 								} else
 								{
 									end = false;
+								}
+								// A NaN change never drops below epsilon, and X has no room past
+								// its last slot.
+								if (!end && (double.IsNaN (c) || ind + 2 == X.Length))
+								{
+									MessageBox ("L'algorithme ne converge pas. Vérifier toutes vos entrées SVP");
+									break;
 								}
 							}
 							ind2 = ind;

@@ -208,6 +208,7 @@ namespace Hyper_Calculator
 
 					if (useCritère)
 					{
+						N = 0; // un N lu lors d'un essai précédent ne borne pas ce calcul
 						pont01.setOpération (textBoxEpsilon.Text);
 						pont01.Calculateur ();
 
@@ -217,7 +218,9 @@ namespace Hyper_Calculator
 							errorSaisie = true;
 						}
 
-
+						// ∆x and Er are never negative, so epsilon must be above zero.
+						if (epsilon <= 0)
+							errorSaisie = true;
 					}
 
 					if (errorSaisie) {
@@ -266,9 +269,12 @@ namespace Hyper_Calculator
 						X2 = Double.Parse (pont02.Imageur (fonctionG, X1.ToString (), ""));
 
 						// Aitken/Steffensen step: for X0=1, X1=0.5, X2=0.25 the denominator is
-						// 0.25-1+1=0.25, so Xe=1-0.25/0.25=0. When X2-2*X1+X0 is zero the division
-						// gives infinity or NaN and the loop keeps going with that value.
+						// 0.25-1+1=0.25, so Xe=1-0.25/0.25=0. When X0 is a fixed point, g(X0) = X0
+						// and the step would be 0/0: Xe stays X0. Another zero denominator gives
+						// an infinity, and the values that follow it are NaN.
 						Xe = X0 - ((X1-X0)*(X1-X0)/(X2-2*X1+X0));
+						if (X1 == X0)
+							Xe = X0;
 
 						if (useCritère)
 						{
@@ -289,6 +295,13 @@ namespace Hyper_Calculator
 								end = true;
 							else
 								end = false;
+							// A NaN error never drops below epsilon, and the table has no row
+							// past its last.
+							if (!end && (double.IsNaN (error) || cpt + 2 == données.GetLength (0)))
+							{
+								MessageBox ("L'algorithme ne converge pas. Vérifier toutes vos entrées SVP");
+								break;
+							}
 						}
 
 						size = cpt + 1;
@@ -320,8 +333,8 @@ namespace Hyper_Calculator
 
 					}
 
-					// end is true whenever the loop exits through break, so the table is always
-					// built after a run.
+					// end is false only after a run that does not converge, which builds no
+					// table.
 					if (end)
 						createPage (données, size + 1, 7, pageTab);
 

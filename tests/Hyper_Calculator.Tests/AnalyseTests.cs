@@ -95,6 +95,81 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void BissectionRefuseUnEpsilonNulEtSArrêteÀLaPrécisionDeLaMachine()
+        {
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt");
+            Écrit("textBoxFonction", "X^2-2");
+            Écrit("textBoxX1", "1");
+            Écrit("textBoxX2", "2");
+            appareil.Do("check checkboxArret", "type textBoxEpsilon 0", "tap buttonExecuter");
+            Assert.Equal("ATTENTION: Saisie incorrecte. Vérifier toutes vos entrées SVP", Dialogue);
+
+            appareil.Do("tap \"OK\"", "type textBoxEpsilon 1E-300", "tap buttonExecuter");
+            Assert.Equal("ATTENTION: L'algorithme ne converge pas. Vérifier toutes vos entrées SVP", Dialogue);
+        }
+
+        [Fact]
+        public void BissectionÀNAprèsUnEssaiÀEpsilonSansRacineFaitSesNPas()
+        {
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt");
+            Écrit("textBoxFonction", "X^2+1");
+            Écrit("textBoxX1", "0");
+            Écrit("textBoxX2", "2");
+            appareil.Do("check checkboxArret", "type textBoxEpsilon 10", "tap buttonExecuter", "tap \"OK\"", "tap \"OK\"");
+            Assert.True(appareil.Find("textBoxEpsilon").Enabled);
+
+            Écrit("textBoxFonction", "X^2-2");
+            Écrit("textBoxX1", "1");
+            appareil.Do("check checkboxArret", "type textBoxN 5", "tap buttonExecuter");
+            Assert.StartsWith("5;", DernièreLigne("pageTab"));
+        }
+
+        [Fact]
+        public void LesMéthodesQuiDivergentLeDisent()
+        {
+            const string message = "ATTENTION: L'algorithme ne converge pas. Vérifier toutes vos entrées SVP";
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt3");
+            Écrit("textBoxFonctionF", "X");
+            Écrit("textBoxFonctionG", "2*X");
+            Écrit("textBoxX0", "1");
+            appareil.Do("check checkBoxDérivée", "type textBoxÉpsilon 0,001", "tap buttonExécuter");
+            Assert.Equal(message, Dialogue);
+
+            appareil.Do("tap \"OK\"", "menu Affichage", "tap algobt5");
+            Écrit("txtNewtonFonctionF", "X");
+            Écrit("txtNewtonFonctionG", "0");
+            Écrit("txtNewtonX0", "1");
+            appareil.Do("check checkBoxNewtonStopC", "type txtNewtonIterateur 0,001", "tap btnNewtonExecuter");
+            Assert.Equal(message, Dialogue);
+
+            appareil.Do("tap \"OK\"", "menu Affichage", "tap algobt6");
+            Écrit("textBoxFonctionF", "X^2-1");
+            Écrit("textBoxX0", "0-2");
+            Écrit("textBoxX1", "2");
+            appareil.Do("check checkBoxArret", "type textBoxEpsilon 0,001", "tap buttonExécuter");
+            Assert.Equal(message, Dialogue);
+
+            appareil.Do("tap \"OK\"", "menu Affichage", "tap algobt4");
+            Écrit("textBox_steffenson_functionF", "X");
+            Écrit("textBox_steffenson_functionG", "X+1");
+            Écrit("textBox_steffenson_valueX0", "1");
+            appareil.Do("check checkbox_steffenson_arret", "type textBox_steffenson_valueEpsilon 0,001", "tap button_Executer_steffenson");
+            Assert.Equal(message, Dialogue);
+        }
+
+        [Fact]
+        public void SteffensonPartantDUnPointFixeYReste()
+        {
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt4");
+            Écrit("textBox_steffenson_functionF", "X");
+            Écrit("textBox_steffenson_functionG", "2-X");
+            Écrit("textBox_steffenson_valueX0", "1");
+            appareil.Do("check checkbox_steffenson_arret", "type textBox_steffenson_valueEpsilon 0,001", "tap button_Executer_steffenson");
+
+            Assert.Equal("1;1;1;1;1;0;0", DernièreLigne("steffenson_table"));
+        }
+
+        [Fact]
         public void ViderLesChampsGardeLeTypeDErreur()
         {
             Démarre("menu Affichage", "tap analyseBt", "tap algobt5");
