@@ -438,11 +438,10 @@ namespace Hyper_Calculator
             // Si il y a une seule lettre on stop le programme
             try
             {
-                // Double.Parse follows the thread's current culture. The point key inserts ','
-                // rather than '.', so a value such as "1,5" is read by that culture's rules. An
-                // empty field, a lone "-" or a lone "," throws here and takes the error branch
-                // below.
-                opé = Double.Parse(textBoxOpération.Text);
+                // The point key inserts ',', which is read as the decimal mark whatever the
+                // device's culture. An empty field, a lone "-" or a lone "," throws here and takes
+                // the error branch below.
+                opé = Double.Parse(textBoxOpération.Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {

@@ -107,7 +107,7 @@ namespace Hyper_Calculator {
             try {
                 // A parse failure leaves tableau[i] at whatever it held before, normally 0, so the
                 // negative check below still reads a defined value.
-                tableau[i] = Double.Parse(textBoxValeurs.Text);
+                tableau[i] = Double.Parse(textBoxValeurs.Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch(System.Exception ex) {
                 err = true;
@@ -133,9 +133,9 @@ namespace Hyper_Calculator {
                 m = T / n;
                 textBoxMoyenne.Text = "" + m;
                 // Population variance as mean of squares minus squared mean: for 2 and 4, S/n = 10
-                // and m² = 9, giving V = 1. Rounding can make V slightly negative, and Sqrt then
-                // returns NaN.
-                V = S / n - (m * m);
+                // and m² = 9, giving V = 1. Rounding can make V slightly negative, which is taken
+                // as 0 so that Sqrt does not return NaN.
+                V = System.Math.Max(S / n - (m * m), 0);
                 textBoxVariance.Text = "" + V;
                 s = System.Math.Sqrt(V);
                 textBoxEcart.Text = "" + s;
@@ -191,7 +191,7 @@ namespace Hyper_Calculator {
                 // 0.
                 if(n==0) { m = 0; }
                 textBoxMoyenne.Text = "" + m;
-                V = S / n - (m * m);
+                V = System.Math.Max(S / n - (m * m), 0);
                 if(n==0) { V = 0; }
                 textBoxVariance.Text = "" + V;
                 s = System.Math.Sqrt(V);
@@ -368,7 +368,7 @@ namespace Hyper_Calculator {
             for(int i=0;i<x;i++) {
                 if(labels[i].Text!="") {
                     qc++;
-                    valeurs[qc-1] = Double.Parse(labels[i].Text);
+                    valeurs[qc-1] = Double.Parse(labels[i].Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             // If every label was blanked, everything is cleared.
@@ -394,7 +394,7 @@ namespace Hyper_Calculator {
                 textBoxCarré.Text = "" + S;
                 m = T / n;
                 textBoxMoyenne.Text = "" + m;
-                V = S / n - (m * m);
+                V = System.Math.Max(S / n - (m * m), 0);
                 textBoxVariance.Text = "" + V;
                 s = System.Math.Sqrt(V);
                 textBoxEcart.Text = "" + s;

@@ -28,6 +28,15 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void UnAppareilÀPointDécimalLitLaVirguleDesTouches()
+        {
+            Démarre("menu Affichage", "tap conversorbt");
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+
+            Assert.Equal("680.388 Gramme", Convertit("buttonMasse", 12, 6, "button1", "buttonPoint", "button5"));
+        }
+
+        [Fact]
         public void LaTempérature()
         {
             Démarre("menu Affichage", "tap conversorbt");

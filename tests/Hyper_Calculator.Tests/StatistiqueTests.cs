@@ -30,6 +30,16 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void UnAppareilÀPointDécimalLitLaVirguleDuPavé()
+        {
+            Démarre("menu Affichage", "tap statbt");
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Enregistre("1,5");
+
+            Assert.Equal("1.5", Texte("textBoxMoyenne"));
+        }
+
+        [Fact]
         public void LePavéDesStatistiquesNaNiMoinsNiDivision()
         {
             Démarre("menu Affichage", "tap statbt", "tap textBoxValeurs");
