@@ -416,9 +416,14 @@ namespace Hyper_Calculator {
           MessageBox("Aucune formule saisie. Réessayer");
           return;
         }
-        Save(textBoxOpération.Text);
-        // The confirmation is shown even though Save does not report whether the write worked. An
-        // I/O error from Save ends this handler before the dialog.
+        // An I/O error from Save is shown instead of the confirmation, and its number is not used.
+        try {
+          Save(textBoxOpération.Text);
+        } catch (Exception e) {
+          nmbre_elemnt--;
+          MessageBox(e.Message);
+          return;
+        }
         MessageBox02("Formule enrégistrée");
       };
 
@@ -678,6 +683,7 @@ namespace Hyper_Calculator {
           nmbre_elemnt = 0;
         } else if (File.Exists(path_Of_File)) {
           //On le lit s'il est trouvé
+          nmbre_elemnt = 0; // le compte repart de zéro à chaque lecture
 
           using (BinaryReader reader = new BinaryReader(File.Open(path_Of_File, FileMode.Open))) {
 

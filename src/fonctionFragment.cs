@@ -74,9 +74,8 @@ namespace Hyper_Calculator
             View view = inflater.Inflate(Resource.Layout.fonctionForm, container, false);
             cnt = container.Context;
 
-            // Placeholder target, so keys pressed before any box is tapped don't hit a null field.
-            // The text box owned by this variable is never attached to the layout.
-            textbox = new EditText(cnt);
+            // Keys pressed before any box is tapped go to the expression box, which has the focus.
+            textbox = view.FindViewById<EditText>(Resource.Id.TextBoxOpération);
 
             textBoxOpération = view.FindViewById<EditText>(Resource.Id.TextBoxOpération);
             textBoxRéponse = view.FindViewById<EditText>(Resource.Id.TextBoxReponse);
@@ -478,13 +477,14 @@ namespace Hyper_Calculator
 
         private void Essai15(EditText textBoxOpération)
         {
-            // Unlike Essai14 and Essai1, this tests the last character of the text, not the
-            // character before the caret.
-            int selectPos = textBoxOpération.Text.Length;
+            // Like Essai14 and Essai1, this tests the character before the caret, where the text
+            // goes.
+            int selectPos = textBoxOpération.SelectionEnd;
             int posiEtape1 = selectPos - 1;
 
-            // An empty box gets "1E", so the exponent always has a mantissa in front of it.
-            if (textBoxOpération.Text == "")
+            // An empty box, or the caret at its start, gets "1E", so the exponent always has a
+            // mantissa in front of it.
+            if (textBoxOpération.Text == "" || selectPos < 1)
                 inputText(textBoxOpération, "1E");
             else if (textBoxOpération.Text[posiEtape1] == '!' ||
                 textBoxOpération.Text[posiEtape1] == 'X' ||
@@ -529,8 +529,7 @@ namespace Hyper_Calculator
 
         private void UseX(EditText textBoxOpération)
         {
-            // UseX bases its implied-"*" test on the caret position, while UseY below uses the end
-            // of the text.
+            // UseX, like UseY below, bases its implied-"*" test on the caret position.
             if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
             {
                 inputText(textBoxOpération, "X");
@@ -561,14 +560,14 @@ namespace Hyper_Calculator
 
         private void UseY(EditText textBoxOpération)
         {
-            if (textBoxOpération.Text == "")
+            if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
             {
                 inputText(textBoxOpération, "Y");
             }
             else
             {
-                // Tests the last character of the whole text, not the character before the caret.
-                int selectPos = textBoxOpération.Text.Length;
+                // Tests the character before the caret, where Y goes.
+                int selectPos = textBoxOpération.SelectionEnd;
                 int posiEtape1 = selectPos - 1;
 
                 if (textBoxOpération.Text[posiEtape1] == 'X' || textBoxOpération.Text[posiEtape1] == 'Y' ||

@@ -490,12 +490,10 @@ namespace Hyper_Calculator
             E.Click += delegate
             {
                 int IndexTexte = textBoxOpération.SelectionEnd - 1;
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || IndexTexte < 0)
                     inputText(textBoxOpération, "1E");
                 else
                 {
-                    // When the caret is at 0 in a non-empty box, IndexTexte is -1 and this
-                    // indexing throws.
                     if (textBoxOpération.Text[IndexTexte] == '!' ||
                    textBoxOpération.Text[IndexTexte] == '0' ||
                    textBoxOpération.Text[IndexTexte] == '1' ||
@@ -570,13 +568,14 @@ namespace Hyper_Calculator
             };
             #endregion
             #region Fonctions
-            // Every function key follows the same rule. On an empty expression it inserts "name(".
-            // After a value (a digit, π, ')' or '!') just before the caret, it inserts "*name("
-            // for implicit multiplication. Otherwise it inserts "name(". The casing of each name
-            // ("Cos(", "CosH(", "expo(") is the exact token the evaluator receives.
+            // Every function key follows the same rule. On an empty expression, or with the caret
+            // at its start, it inserts "name(". After a value (a digit, π, ')' or '!') just before
+            // the caret, it inserts "*name(" for implicit multiplication. Otherwise it inserts
+            // "name(". The casing of each name ("Cos(", "CosH(", "expo(") is the exact token the
+            // evaluator receives.
             btnexp.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "expo(");
                 else
                 {
@@ -603,7 +602,7 @@ namespace Hyper_Calculator
 
             btnln.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "ln(");
                 else
                 {
@@ -630,7 +629,7 @@ namespace Hyper_Calculator
 
             btnlog.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "log(");
                 else
                 {
@@ -657,7 +656,7 @@ namespace Hyper_Calculator
 
             btncos.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Cos(");
                 else
                 {
@@ -684,7 +683,7 @@ namespace Hyper_Calculator
 
             btnsin.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Sin(");
                 else
                 {
@@ -711,7 +710,7 @@ namespace Hyper_Calculator
 
             btntan.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Tan(");
                 else
                 {
@@ -738,7 +737,7 @@ namespace Hyper_Calculator
 
             btnarccos.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Arccos(");
                 else
                 {
@@ -765,7 +764,7 @@ namespace Hyper_Calculator
 
             btnarcsin.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Arcsin(");
                 else
                 {
@@ -792,7 +791,7 @@ namespace Hyper_Calculator
 
             btnarctan.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "Arctan(");
                 else
                 {
@@ -819,7 +818,7 @@ namespace Hyper_Calculator
 
             btncosh.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "CosH(");
                 else
                 {
@@ -846,7 +845,7 @@ namespace Hyper_Calculator
 
             btnsinh.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "SinH(");
                 else
                 {
@@ -873,7 +872,7 @@ namespace Hyper_Calculator
 
             btntanh.Click += delegate
             {
-                if (textBoxOpération.Text == "")
+                if (textBoxOpération.Text == "" || textBoxOpération.SelectionEnd < 1)
                     inputText(textBoxOpération, "TanH(");
                 else
                 {
@@ -955,7 +954,15 @@ namespace Hyper_Calculator
                     ans = réponse;
                     // The history entry is written only on the successful branch, so rejected
                     // expressions are never saved.
-                    Save(textBoxOpération.Text, textBoxRéponse.Text);
+                    try
+                    {
+                        Save(textBoxOpération.Text, textBoxRéponse.Text);
+                    }
+                    catch (Exception c)
+                    { // l'historique n'est pas accessible : rien n'y est écrit
+                        nmbre_elemnt--;
+                        MessageBox01(c.Message, cnt);
+                    }
                     textBoxOpération.RequestFocus();
                     // The caret goes back to the end of the expression, so further keys continue
                     // it instead of inserting in the middle.
@@ -1027,6 +1034,7 @@ namespace Hyper_Calculator
                 }
                 else if (File.Exists(path_Of_File))
                 {
+                    nmbre_elemnt = 0; // le compte repart de zéro à chaque lecture
                     using (var sr = new BinaryReader(File.Open(path_Of_File, FileMode.OpenOrCreate)))
                     {
                         // Reads records until ReadString fails. At the end of the stream it throws
@@ -1048,13 +1056,13 @@ namespace Hyper_Calculator
                         }
                     }
                 }
+                // Only a file that could be created or read is hidden.
+                File.SetAttributes(path_Of_File, FileAttributes.Hidden);
             }
             catch (Exception c)
             {
                 MessageBox01(c.Message, cnt);
             }
-            // This runs after the try block whether or not creating or reading the file succeeded.
-            File.SetAttributes(path_Of_File, FileAttributes.Hidden);
 
         }
 

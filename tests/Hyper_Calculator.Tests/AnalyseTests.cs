@@ -36,6 +36,14 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void CalculDImageÉcritDansLExpressionAvantToutChoixDeCase()
+        {
+            Démarre("menu Affichage", "tap analyseBt", "tap algobt2", "tap btn2", "tap btnPlus", "tap btn3");
+
+            Assert.Equal("2+3", Texte("TextBoxOpération"));
+        }
+
+        [Fact]
         public void CalculDImageRéclameLesChamps()
         {
             Démarre("menu Affichage", "tap analyseBt", "tap algobt2", "tap TextBoxOpération", "tap btnY", "tap btnEgal");

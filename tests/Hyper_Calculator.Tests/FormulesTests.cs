@@ -29,6 +29,16 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void SansStockageEnregistrerLeDitSansConfirmer()
+        {
+            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", "/proc/sys"); // aucun fichier ne s'y crée
+            appareil = Launcher.Device.Start();
+            appareil.Do("tap \"OK\"", "menu Outils", "tap formulaBt", "tap enregistreformulebt", "tap \"OK\"", "tap B_G10", "tap B_G20");
+
+            Assert.StartsWith("ATTENTION: ", Dialogue);
+        }
+
+        [Fact]
         public void UneFormuleVideEstRefusée()
         {
             Démarre("menu Outils", "tap formulaBt", "tap enregistreformulebt", "tap B_G20");

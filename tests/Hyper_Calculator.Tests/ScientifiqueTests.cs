@@ -31,6 +31,32 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void UneFonctionOuEAvecLeCurseurAuDébut()
+        {
+            Démarre("tap btn2");
+            var boîte = (EditText)appareil.Find("textBoxOpération");
+            boîte.SetSelection(0);
+            Touche("trigger", "btncos", "trigger");
+            Assert.Equal("Cos(2", boîte.Text);
+
+            boîte.SetSelection(0);
+            Touche("E");
+            Assert.Equal("1ECos(2", boîte.Text);
+        }
+
+        [Fact]
+        public void SansStockageLaCalculatriceDémarreEtCalcule()
+        {
+            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", "/proc/sys"); // aucun fichier ne s'y crée
+            appareil = Launcher.Device.Start();
+            Assert.StartsWith("ATTENTION: ", Dialogue);
+
+            appareil.Do("tap \"OK\"", "tap btn2", "tap add", "tap btn3", "tap bouton_egal");
+            Assert.Equal("= 5", Texte("textBoxRéponse"));
+            Assert.StartsWith("ATTENTION: ", Dialogue);
+        }
+
+        [Fact]
         public void UneExpressionFausseEstEnRougeAvecSonMessage()
         {
             Démarre();
