@@ -132,11 +132,12 @@ namespace Hyper_Calculator
 
         /// <summary>
         /// Converts every cell to a fraction string and locks the cell. A cell that fails to
-        /// convert shows a dialog and leaves its slot in tab null, which the solver then receives
-        /// as is.
+        /// convert shows a dialog and leaves its slot in tab null; false then tells the caller
+        /// not to solve.
         /// </summary>
-        public void Range_Données()
+        public bool Range_Données()
         {
+            bool converti = true;
             int y = n;
             tab = new string[y, y + 1];
             int i = 0;
@@ -152,10 +153,12 @@ namespace Hyper_Calculator
                     catch (Exception ex)
                     {
                         MessageBox(ex.Message);
+                        converti = false;
                     }
                     textBox[i, j].Enabled = false;
                 }
             }
+            return converti;
         }
 
 
@@ -309,10 +312,10 @@ namespace Hyper_Calculator
                 {
                     X = X * 10;
                 }
-                // Double.Parse follows the current culture, so one of '.' or ',' may throw here.
-                // The exception is caught by Range_Données. The product is rounded, so 0,29 gives
-                // 29/100; the int overflows past about nine decimal places.
-                int valeur = (int)Math.Round(Double.Parse(calcul) * X);
+                // '.' and ',' are both read as the decimal mark, whatever the device's culture.
+                // The product is rounded, so 0,29 gives 29/100; the int overflows past about nine
+                // decimal places.
+                int valeur = (int)Math.Round(Double.Parse(calcul.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * X);
                 int pgcd = PGCD(valeur, X);
                 valeur = valeur / pgcd;
                 X = X / pgcd;
@@ -455,7 +458,11 @@ namespace Hyper_Calculator
                         {
                             if (gauss.Check_Données() == false)
                             {
-                                gauss.Range_Données();
+                                if (!gauss.Range_Données())
+                                { // une case illisible : rien n'est résolu
+                                    buttonValider.Text = "Recommencer";
+                                    return;
+                                }
 
                                 // Résoudre changes this array in place, so the stored data no
                                 // longer holds the original system once it returns.

@@ -125,8 +125,10 @@ namespace Hyper_Calculator
             }
         }
 
-        public void Range_Données()
+        // false when a cell fails to convert, after its dialog: nothing is then decomposed.
+        public bool Range_Données()
         {
+            bool converti = true;
             int y = n;
             tab = new string[y, y + 1];
             int i = 0;
@@ -142,10 +144,12 @@ namespace Hyper_Calculator
                     catch (Exception ex)
                     {
                         MessageBox(ex.Message);
+                        converti = false;
                     }
                     textBox[i, j].Enabled = false;
                 }
             }
+            return converti;
         }
 
 
@@ -240,7 +244,7 @@ namespace Hyper_Calculator
                 {
                     X = X * 10;
                 }
-                int valeur = (int)Math.Round(Double.Parse(calcul) * X);
+                int valeur = (int)Math.Round(Double.Parse(calcul.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * X);
                 int pgcd = PGCD(valeur, X);
                 valeur = valeur / pgcd;
                 X = X / pgcd;

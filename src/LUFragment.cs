@@ -118,7 +118,11 @@ namespace Hyper_Calculator
                     if (!lu.Check_Données())
                     {
                         // collecter les données saisies
-                        lu.Range_Données();
+                        if (!lu.Range_Données())
+                        { // une case illisible : rien n'est décomposé
+                            buttonValider.Text = "Recommencer";
+                            return;
+                        }
                         // Obtenir le tableau des valeurs réelles
                         tab = lu.getTableau;
                         // Décomposer LU

@@ -791,8 +791,9 @@ namespace Hyper_Calculator
         }
         /// <summary>
         /// Returns the decimal value of "n" or "p/q". Only digits, signs, ',' and '.' are collected
-        /// into the number, and '.' is rewritten as ','. "3/4" gives 0.75. Without '/', the whole
-        /// string goes straight to double.Parse.
+        /// into the number, and '.' is rewritten as ','; both are read as the decimal mark,
+        /// whatever the device's culture. "3/4" gives 0.75. Without '/', the whole string goes
+        /// straight to double.Parse.
         /// </summary>
         public double Calcul_Valeur(string calcul)
         {
@@ -865,7 +866,7 @@ namespace Hyper_Calculator
                 }
                 if (calcul[i] == Convert.ToChar("/"))
                 {
-                    numD = double.Parse(numA); // ici la valeur du numérateur ou du premier terme est enregistrée
+                    numD = double.Parse(numA.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture); // ici la valeur du numérateur ou du premier terme est enregistrée
                     numA = ""; // on efface le contenu de numerique A pour pouvoir le remplir avec le 2e terme
                     isS = true;
                 }
@@ -873,7 +874,7 @@ namespace Hyper_Calculator
                 // leaves numA empty at that point.
                 if (i == longueur - 1) // au dernier tour de boucle (i == longueur-1) on fait la derniere extraction
                 {
-                    numB = double.Parse(numA);
+                    numB = double.Parse(numA.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     numA = "";
                 }
 
@@ -888,7 +889,7 @@ namespace Hyper_Calculator
             }
             else
             {
-                valeurNumérique = double.Parse(calcul);
+                valeurNumérique = double.Parse(calcul.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             return valeurNumérique;
 
@@ -1280,9 +1281,8 @@ namespace Hyper_Calculator
                 {
                     bottom = bottom * 10;
                 }
-                // double.Parse follows the current culture's decimal separator, so a "." or ","
-                // entry only parses where that separator matches.
-                double num = (double.Parse(calcul) * bottom);
+                // "." and "," are both read as the decimal mark, whatever the device's culture.
+                double num = (double.Parse(calcul.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * bottom);
                 int num1 = (int)Math.Round(num);
 
                 int pgcd0 = (int)PGCD(num1, bottom);

@@ -50,6 +50,17 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void UnAppareilÀPointDécimalLitLesSecondsMembresDécimaux()
+        {
+            Démarre();
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Problème(false, new[] { "1", "1" }, (new[] { "1", "0" }, 0, "1,5"), (new[] { "0", "1" }, 0, "2,5"));
+            Touche("buttonResoudre");
+
+            Assert.Equal("3/2;5/2;4;", Résultats());
+        }
+
+        [Fact]
         public void DualiserConstruitEtRésoutLeDual()
         {
             Démarre();

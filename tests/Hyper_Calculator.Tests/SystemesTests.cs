@@ -93,6 +93,36 @@ namespace Hyper_Calculator.Tests
         }
 
         [Fact]
+        public void UnAppareilÀPointDécimalLitLaVirguleDuPavé()
+        {
+            Démarre("menu Affichage", "tap systemeBt", "tap gaussbt", "type edittext_inc 1", "tap button_valider");
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Remplit("gauss_tableau1", new[] { "0,5", "1" });
+            Touche("button_valider");
+            Assert.Equal("  x1 = 2   ", Texte("gauss_tableau2/1/0"));
+
+            appareil.Do("menu Affichage", "tap lubt", "type txt1 1", "tap but1");
+            Remplit("tableau1", new[] { "0,5", "1" });
+            Touche("but1", "but4");
+            Assert.Equal("  x1 = 2   ", Texte("tableau4/1/0"));
+        }
+
+        [Fact]
+        public void UneCaseIllisibleArrêteLeCalculSansPlanter()
+        {
+            Démarre("menu Affichage", "tap systemeBt", "tap gaussbt", "type edittext_inc 1", "tap button_valider");
+            Remplit("gauss_tableau1", new[] { "0," + new string('0', 31) + "1", "5" });
+            Touche("button_valider");
+            Assert.Equal("Recommencer", Texte("button_valider"));
+            Assert.StartsWith("ATTENTION: ", Dialogue);
+
+            appareil.Do("tap \"OK\"", "menu Affichage", "tap lubt", "type txt1 1", "tap but1");
+            Remplit("tableau1", new[] { "0," + new string('0', 31) + "1", "5" });
+            Touche("but1");
+            Assert.Equal("Recommencer", Texte("but1"));
+        }
+
+        [Fact]
         public void InfoSOuvre()
         {
             Démarre("menu Paramètres", "tap infobt");
