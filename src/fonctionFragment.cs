@@ -9,39 +9,6 @@ using Android.Widget;
 
 namespace Hyper_Calculator
 {
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using System;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.App;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.Content;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.OS;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.Runtime;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.Views;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-    using Android.Widget;
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-#pragma warning disable CS0105 // using directive appeared previously in this namespace
-#pragma warning restore CS0105 // using directive appeared previously in this namespace
-
     /// <summary>
     /// Calculator screen: a digit keypad and a function pad share one area, and every key writes
     /// into whichever of the expression, X or Y boxes was last tapped.
