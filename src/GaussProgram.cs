@@ -65,7 +65,7 @@ namespace Hyper_Calculator
             View[] list_View_Row = new View[x];
             View[] list_View_Col = new View[x];
             View view = new View(cc);
-            view.LayoutParameters = new TableRow.LayoutParams(-1, 4);
+            view.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
             tableau.AddView(view);
 
             int j_Col = -1;
@@ -86,7 +86,7 @@ namespace Hyper_Calculator
                         textBox[i, j].SetBackgroundColor(Android.Graphics.Color.White);
                         textBox[i, j].TextSize = 18;
                         textBox[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                         textBox[i, j].SetMinimumWidth(70);
                         row[i].AddView(textBox[i, j]);
 
@@ -100,7 +100,7 @@ namespace Hyper_Calculator
                         }
                         label[i, j].TextSize = 18;
                         label[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        label[i, j].LayoutParameters = new TableRow.LayoutParams(80, -2);
+                        label[i, j].LayoutParameters = new TableRow.LayoutParams(80, ViewGroup.LayoutParams.WrapContent);
                         row[i].AddView(label[i, j]);
 
                         
@@ -111,20 +111,20 @@ namespace Hyper_Calculator
                         textBox[i, j].SetBackgroundColor(Android.Graphics.Color.White);
                         textBox[i, j].TextSize = 18;
                         textBox[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                         textBox[i, j].SetMinimumWidth(50);
                         textBox[i, j].ShowSoftInputOnFocus = false;
                         row[i].AddView(textBox[i, j]);
                     }
                 }
-                tableau.AddView(row[i], new TableLayout.LayoutParams(-2, -2));
+                tableau.AddView(row[i], new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
 
                 // Always true inside the loop, so every row, the last one included, gets a
                 // separator under it.
                 if (i < x)
                 {
                     list_View_Row[i] = new View(cc);
-                    list_View_Row[i].LayoutParameters = new TableRow.LayoutParams(-1, 6);
+                    list_View_Row[i].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 6);
                     tableau.AddView(list_View_Row[i]);
                 }
             }
@@ -516,7 +516,7 @@ namespace Hyper_Calculator
             TextView[,] textView = new TextView[4, nombre_equation];
             View view = new View(cnt);
             View[] View_Row = new View[4];
-            view.LayoutParameters = new TableRow.LayoutParams(-1, 4);
+            view.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
             tablo.AddView(view);
 
 
@@ -532,15 +532,15 @@ namespace Hyper_Calculator
                     textView[i, j].Text = "";
                     textView[i, j].TextSize = 18;
                     textView[i, j].SetTextColor(Android.Graphics.Color.Black);
-                    textView[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                    textView[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                     textView[i, j].SetMinimumWidth(120);
                     row[i].AddView(textView[i, j]);
                 }
-                tablo.AddView(row[i], new TableLayout.LayoutParams(-2, -2));
+                tablo.AddView(row[i], new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
                 if (i < 3)
                 {
                     View_Row[i] = new View(cnt);
-                    View_Row[i].LayoutParameters = new TableRow.LayoutParams(-1, 4);
+                    View_Row[i].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
                     tablo.AddView(View_Row[i]);
                 }
             }

@@ -67,7 +67,7 @@ namespace Hyper_Calculator
             View[] list_View_Row = new View[x];
             View[] list_View_Col = new View[x];
             View view = new View(cc);
-            view.LayoutParameters = new TableRow.LayoutParams(-1, 4);
+            view.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
             tableau.AddView(view);
 
             int j_Col = -1;
@@ -86,7 +86,7 @@ namespace Hyper_Calculator
                         textBox[i, j].SetBackgroundColor(Android.Graphics.Color.White);
                         textBox[i, j].TextSize = 18;
                         textBox[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                         textBox[i, j].SetMinimumWidth(70);
                         row[i].AddView(textBox[i, j]);
 
@@ -98,7 +98,7 @@ namespace Hyper_Calculator
                         }
                         label[i, j].TextSize = 18;
                         label[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        label[i, j].LayoutParameters = new TableRow.LayoutParams(80, -2);
+                        label[i, j].LayoutParameters = new TableRow.LayoutParams(80, ViewGroup.LayoutParams.WrapContent);
                         row[i].AddView(label[i, j]);
 
 
@@ -109,17 +109,17 @@ namespace Hyper_Calculator
                         textBox[i, j].SetBackgroundColor(Android.Graphics.Color.White);
                         textBox[i, j].TextSize = 18;
                         textBox[i, j].SetTextColor(Android.Graphics.Color.Black);
-                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                        textBox[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                         textBox[i, j].SetMinimumWidth(50);
                         row[i].AddView(textBox[i, j]);
                     }
                 }
-                tableau.AddView(row[i], new TableLayout.LayoutParams(-2, -2));
+                tableau.AddView(row[i], new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
 
                 if (i < x)
                 {
                     list_View_Row[i] = new View(cc);
-                    list_View_Row[i].LayoutParameters = new TableRow.LayoutParams(-1, 6);
+                    list_View_Row[i].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 6);
                     tableau.AddView(list_View_Row[i]);
                 }
             }
@@ -358,7 +358,7 @@ namespace Hyper_Calculator
             TextView[,] textView = new TextView[Row, Col];
             View view = new View(cnt);
             View[] View_Row = new View[Row];
-            view.LayoutParameters = new TableRow.LayoutParams(-1, 4);
+            view.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
             tableau.AddView(view);
 
             TableRow[] row = new TableRow[Row];
@@ -371,11 +371,11 @@ namespace Hyper_Calculator
                     textView[i, j].Text = "label " + j;
                     textView[i, j].TextSize = 18;
                     textView[i, j].SetTextColor(Android.Graphics.Color.Black);
-                    textView[i, j].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                    textView[i, j].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                     textView[i, j].SetMinimumWidth(120);
                     row[i].AddView(textView[i, j]);
                 }
-                tableau.AddView(row[i], new TableLayout.LayoutParams(-2, -2));
+                tableau.AddView(row[i], new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
             }
 
             for (int i = 0; i < Row; i++)

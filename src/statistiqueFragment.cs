@@ -271,7 +271,7 @@ namespace Hyper_Calculator {
                 labels = new TextView[x];
                 var blanc01 = new Android.Views.View(cnt);
                 var blanc02 = new Android.Views.View[x + 1];
-                blanc01.LayoutParameters = new TableRow.LayoutParams(-1, 4);
+                blanc01.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
                 tablo.AddView(blanc01);
                 var lvi = new TableRow[x];
                 int i;
@@ -281,7 +281,7 @@ namespace Hyper_Calculator {
                     labels[i].Text = "";
                     labels[i].TextSize = 18;
                     labels[i].SetTextColor(Color.Black);
-                    labels[i].LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                    labels[i].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                     labels[i].SetMinimumWidth(120);
                     labels[i].Click += ((s, arg) => {
                         TextView showPopupMenu = (TextView)s;
@@ -304,9 +304,9 @@ namespace Hyper_Calculator {
                         menu.Show();
                     });
                     lvi[i].AddView(labels[i]);
-                    tablo.AddView(lvi[i], new TableLayout.LayoutParams(-2, -2));
+                    tablo.AddView(lvi[i], new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
                     blanc02[i] = new Android.Views.View(cnt);
-                    blanc02[i].LayoutParameters = new TableRow.LayoutParams(-1, 4);
+                    blanc02[i].LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 4);
                     tablo.AddView(blanc02[i]);
                 }
                 for(i = 0;i<x;i++) {
@@ -319,15 +319,15 @@ namespace Hyper_Calculator {
                 var blanc01 = new Android.Views.View(cnt);
                 var labels = new TextView(cnt);
                 var lvi = new TableRow(cnt);
-                blanc01.LayoutParameters = new TableRow.LayoutParams(-1, 8);
+                blanc01.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 8);
                 tablo.AddView(blanc01);
                 labels.Text = "  Aucune valeur enrégistrée";
                 labels.TextSize = 20;
                 labels.SetTextColor(Color.Red);
-                labels.LayoutParameters = new TableRow.LayoutParams(-2, -2);
+                labels.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
                 labels.SetMinimumWidth(130);
                 lvi.AddView(labels);
-                tablo.AddView(lvi, new TableLayout.LayoutParams(-2, -2));
+                tablo.AddView(lvi, new TableLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
             }
         }
 
