@@ -332,12 +332,7 @@ namespace Hyper_Calculator
             MessageBox.SetTitle("ATTENTION");
             MessageBox.SetIcon(Resource.Drawable.Attentionsech);
             MessageBox.SetMessage(texte);
-            MessageBox.SetButton("OK", new System.EventHandler
-                               <DialogClickEventArgs>(delegate(Object s, DialogClickEventArgs ev)
-                               {
-                                   MessageBox.Dismiss();
-
-                               }));
+            MessageBox.SetButton("OK", (s, ev) => { MessageBox.Dismiss(); });
             MessageBox.Show();
         }
 
@@ -581,12 +576,7 @@ namespace Hyper_Calculator
             MessageBox.SetTitle("ATTENTION");
             MessageBox.SetIcon(Resource.Drawable.Attentionsech);
             MessageBox.SetMessage(texte);
-            MessageBox.SetButton("OK", new System.EventHandler
-                               <DialogClickEventArgs>(delegate(Object s, DialogClickEventArgs ev)
-                               {
-                                   MessageBox.Dismiss();
-
-                               }));
+            MessageBox.SetButton("OK", (s, ev) => { MessageBox.Dismiss(); });
             MessageBox.Show();
         }
 

@@ -93,7 +93,7 @@ namespace Hyper_Calculator
             buttonBack = View.FindViewById<Button>(Resource.Id.buttonBack);
 
             comboBoxCritère = View.FindViewById<Spinner>(Resource.Id.spinnerErrorType);
-            comboBoxCritère.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerError_ItemSelected);
+            comboBoxCritère.ItemSelected += spinnerError_ItemSelected;
             var adapter = ArrayAdapter.CreateFromResource(cnt, Resource.Array.error_array, Android.Resource.Layout.SimpleSpinnerItem);
             adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             comboBoxCritère.Adapter = adapter;

@@ -94,7 +94,7 @@ namespace Hyper_Calculator
                         {
                             try
                             {
-                                data = Convert.ToString(r.ReadString());
+                                data = r.ReadString();
                             }
                             catch (Exception)
                             {

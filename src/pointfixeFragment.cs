@@ -61,7 +61,7 @@ namespace Hyper_Calculator
 			comboBoxCritère = rootView.FindViewById<Spinner>(Resource.Id.comboBoxCritère);
 
 			// fill choices list of error type
-			comboBoxCritère.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerError_ItemSelected);
+			comboBoxCritère.ItemSelected += spinnerError_ItemSelected;
 			var adapter = ArrayAdapter.CreateFromResource(cnt, Resource.Array.errorType, Android.Resource.Layout.SimpleSpinnerItem);
 			adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 			comboBoxCritère.Adapter = adapter;
@@ -348,11 +348,11 @@ namespace Hyper_Calculator
 			Spinner spinner = (Spinner)sender;
 			// errorType is set by matching the exact item text from Resource.Array.errorType; any
 			// other text leaves the previous value unchanged.
-			if ((((Java.Lang.Object)spinner.GetItemAtPosition(e.Position)).ToString()) == "∆x")
+			if (spinner.GetItemAtPosition(e.Position).ToString() == "∆x")
 			{
 				errorType = "0";
 			}
-			if ((((Java.Lang.Object)spinner.GetItemAtPosition(e.Position)).ToString()) == "Er")
+			if (spinner.GetItemAtPosition(e.Position).ToString() == "Er")
 			{
 				errorType = "1";
 			}

@@ -81,7 +81,7 @@ namespace Hyper_Calculator
 
 			comboBoxCritère = view.FindViewById<Spinner> (Resource.Id.combobox_steffenson_typeerror);
 
-			comboBoxCritère.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerError_ItemSelected);
+			comboBoxCritère.ItemSelected += spinnerError_ItemSelected;
 
 			var adapter = ArrayAdapter.CreateFromResource (
 				cnt, Resource.Array.ErrorTypeNames, Android.Resource.Layout.SimpleSpinnerItem);
