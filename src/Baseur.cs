@@ -917,8 +917,7 @@ namespace Hyper_Calculator
 				while (o < bit - 1)
 				{
 					o++;
-					int d = 0;
-					hexdo[o] = convert(d);
+					hexdo[o] = convert(0);
 				}
 				if (N > bcd)
 				{

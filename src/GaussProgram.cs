@@ -423,7 +423,6 @@ namespace Hyper_Calculator
                         {
                             textBoxInc.Enabled = false;
                             gauss = new Gausseur(n, tableau1, container.Context);
-                            textBox = new EditText[n, n + 1];
                             textBox = gauss.getTextBox;
                             for (int i = 0; i < n; i++)
                             {

@@ -79,10 +79,8 @@ namespace Hyper_Calculator
                         textBoxInc.Enabled = false;
                         lu = new LUClass(n, tableau1, container.Context);
                         // récupérer les Editext du tableau
-                        textBox = new EditText[n, (n+1)];
-                        // The array allocated just above is replaced by the grid owned by LUClass,
-                        // n rows by n+1 columns: n coefficients plus the right-hand side of each
-                        // equation.
+                        // The grid owned by LUClass, n rows by n+1 columns: n coefficients plus
+                        // the right-hand side of each equation.
                         textBox = lu.getTextBox;
                         for (int i=0; i<n; i++)
                         {

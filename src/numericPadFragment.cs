@@ -184,8 +184,7 @@ namespace Hyper_Calculator
                     pont01.setOpération(textBoxOpération.Text);
                     // The text is copied back and the dialog closed only when Machines reports
                     // "Zero Error". Otherwise the dialog stays open and no message is shown.
-                    string chooz = pont01.getErrorLog();
-                    if (chooz == "Zero Error")
+                    if (pont01.getErrorLog() == "Zero Error")
                     {
                         //renvoyer le textbox
                         textBox.Text = textBoxOpération.Text;

@@ -1853,8 +1853,6 @@ namespace Hyper_Calculator
                            isArtificial = false;
                             M = M - 1;
                         }
-                        tableau = new string[N,M];
-
                         tableau = finale;
                          
                         i0=i0 + 1; 
@@ -2587,8 +2585,6 @@ namespace Hyper_Calculator
                     newCoef[mmy - 2] = coefficients[mmy -1];
                     newTermes[mmy - 2] = termes[mmy - 1];
                 }
-                coefficients = new string[Y - 2];
-                termes = new string[Y - 2];
                 coefficients = newCoef;
                 termes = newTermes;
 
