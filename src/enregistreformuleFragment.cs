@@ -475,31 +475,31 @@ namespace Hyper_Calculator {
     }
 
     private void Plus() {
-      Essai13(textBoxOpération, "+");
+      InsérerOpérateur(textBoxOpération, "+");
     }
 
     /// <summary>
     /// Operators are inserted at the cursor as they are, with no check on the character before
     /// them.
     /// </summary>
-    private void Essai13(EditText textBoxOpération, string signe) {
+    private void InsérerOpérateur(EditText textBoxOpération, string signe) {
       inputText(textBoxOpération, signe);
     }
 
     private void Moins() {
-      Essai13(textBoxOpération, "-");
+      InsérerOpérateur(textBoxOpération, "-");
     }
 
     private void Fois() {
-      Essai13(textBoxOpération, "*");
+      InsérerOpérateur(textBoxOpération, "*");
     }
 
     private void Diviser() {
-      Essai13(textBoxOpération, "/");
+      InsérerOpérateur(textBoxOpération, "/");
     }
 
     private void ParenOuv() {
-      Essai14(textBoxOpération);
+      InsérerParenthèse(textBoxOpération);
     }
 
     /// <summary>
@@ -507,7 +507,7 @@ namespace Hyper_Calculator {
     /// cursor is a digit, π, '!', ')' or a capital letter other than H, the inserted text is "*(".
     /// For example, "2" becomes "2*(".
     /// </summary>
-    private void Essai14(EditText textBoxOpération) {
+    private void InsérerParenthèse(EditText textBoxOpération) {
       // This index is the character just before the cursor. If it is -1, the cursor is at the
       // start, the lookup is skipped, and a plain "(" is inserted.
       int selectionStart = textBoxOpération.SelectionEnd - 1;
@@ -524,18 +524,18 @@ namespace Hyper_Calculator {
     }
 
     private void ParenFerm() {
-      Essai15(textBoxOpération, ")");
+      InsérerSuffixe(textBoxOpération, ")");
     }
 
     private void Exclammation() {
-      Essai15(textBoxOpération, "!");
+      InsérerSuffixe(textBoxOpération, "!");
     }
 
     /// <summary>
     /// ')' and '!' may not start an empty formula. In that case only a warning is shown. Once any
     /// text exists, the sign goes in at the cursor with no further check.
     /// </summary>
-    private void Essai15(EditText textBoxOpération, string signe) {
+    private void InsérerSuffixe(EditText textBoxOpération, string signe) {
       if (textBoxOpération.Text != "") {
         inputText(textBoxOpération, signe);
       } else {
@@ -545,8 +545,8 @@ namespace Hyper_Calculator {
 
     /// <summary>
     /// Inserts a function name or constant, c, at the cursor. It uses the same implied-product rule
-    /// as Essai14: after a digit, π, '!', ')' or a capital letter other than H, c is preceded by
-    /// "*". For example, "3" followed by "ln(" gives "3*ln(".
+    /// as InsérerParenthèse: after a digit, π, '!', ')' or a capital letter other than H, c is
+    /// preceded by "*". For example, "3" followed by "ln(" gives "3*ln(".
     /// </summary>
     private void fonc(string c) {
       int selectionStart2;
@@ -616,7 +616,7 @@ namespace Hyper_Calculator {
     }
 
     private void Virgule() {
-      Essai16(textBoxOpération);
+      InsérerVirgule(textBoxOpération);
     }
 
     /// <summary>
@@ -650,7 +650,7 @@ namespace Hyper_Calculator {
     /// A decimal comma typed into an empty box becomes "0,". Otherwise ',' is inserted at the
     /// cursor with no check for a comma already in the number.
     /// </summary>
-    private void Essai16(EditText textBoxOpération) {
+    private void InsérerVirgule(EditText textBoxOpération) {
       if (textBoxOpération.Text != "") {
         inputText(textBoxOpération, ",");
       } else {

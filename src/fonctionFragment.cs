@@ -217,47 +217,47 @@ namespace Hyper_Calculator
 
             bCos.Click += (sender, e) =>
             {
-                Essai1(textbox, "Cos(");
+                InsérerFonction(textbox, "Cos(");
             };
 
             bSin.Click += (sender, e) =>
             {
-                Essai1(textbox, "Sin(");
+                InsérerFonction(textbox, "Sin(");
             };
 
             bTan.Click += (sender, e) =>
             {
-                Essai1(textbox, "Tan(");
+                InsérerFonction(textbox, "Tan(");
             };
 
             bArcCos.Click += (sender, e) =>
             {
-                Essai1(textbox, "Arccos(");
+                InsérerFonction(textbox, "Arccos(");
             };
 
             bArcSin.Click += (sender, e) =>
             {
-                Essai1(textbox, "Arcsin(");
+                InsérerFonction(textbox, "Arcsin(");
             };
 
             bArcTan.Click += (sender, e) =>
             {
-                Essai1(textbox, "Arctan(");
+                InsérerFonction(textbox, "Arctan(");
             };
 
             bCosH.Click += (sender, e) =>
             {
-                Essai1(textbox, "CosH(");
+                InsérerFonction(textbox, "CosH(");
             };
 
             bSinH.Click += (sender, e) =>
             {
-                Essai1(textbox, "SinH(");
+                InsérerFonction(textbox, "SinH(");
             };
 
             bTanH.Click += (sender, e) =>
             {
-                Essai1(textbox, "TanH(");
+                InsérerFonction(textbox, "TanH(");
             };
 
             bPuissance.Click += (sender, e) =>
@@ -270,12 +270,12 @@ namespace Hyper_Calculator
 
             bRacine.Click += (sender, e) =>
             {
-                Essai1(textbox, "√(");
+                InsérerFonction(textbox, "√(");
             };
 
             bPi.Click += (sender, e) =>
             {
-                Essai1(textbox, "π");
+                InsérerFonction(textbox, "π");
             };
 
             bExp.Click += (sender, e) =>
@@ -348,35 +348,35 @@ namespace Hyper_Calculator
 
         private void Plus()
         {
-            Essai13(textbox, "+");
+            InsérerOpérateur(textbox, "+");
         }
 
-        private void Essai13(EditText textBoxOpération, String signe)
+        private void InsérerOpérateur(EditText textBoxOpération, String signe)
         {
             inputText(textBoxOpération, signe);
         }
 
         private void Moins()
         {
-            Essai13(textbox, "-");
+            InsérerOpérateur(textbox, "-");
         }
 
         private void Fois()
         {
-            Essai13(textbox, "*");
+            InsérerOpérateur(textbox, "*");
         }
 
         private void Diviser()
         {
-            Essai13(textbox, "/");
+            InsérerOpérateur(textbox, "/");
         }
 
         private void ParenOuv()
         {
-            Essai14(textbox);
+            InsérerParenthèse(textbox);
         }
 
-        private void Essai14(EditText textBoxOpération)
+        private void InsérerParenthèse(EditText textBoxOpération)
         {
             int selectPos = textBoxOpération.SelectionEnd;
             int posiEtape1 = selectPos - 1;
@@ -400,10 +400,10 @@ namespace Hyper_Calculator
 
         private void ParenFerm()
         {
-            Essai15(textbox, ")");
+            InsérerSuffixe(textbox, ")");
         }
 
-        private void Essai15(EditText textBoxOpération, String signe)
+        private void InsérerSuffixe(EditText textBoxOpération, String signe)
         {
             // ")" and "!" need something before them, so on an empty box they show a dialog and
             // insert nothing.
@@ -434,18 +434,18 @@ namespace Hyper_Calculator
 
         private void Exclammation()
         {
-            Essai15(textbox, "!");
+            InsérerSuffixe(textbox, "!");
         }
 
         private void Exp()
         {
-            Essai15(textbox);
+            InsérerExposant(textbox);
         }
 
-        private void Essai15(EditText textBoxOpération)
+        private void InsérerExposant(EditText textBoxOpération)
         {
-            // Like Essai14 and Essai1, this tests the character before the caret, where the text
-            // goes.
+            // Like InsérerParenthèse and InsérerFonction, this tests the character before the
+            // caret, where the text goes.
             int selectPos = textBoxOpération.SelectionEnd;
             int posiEtape1 = selectPos - 1;
 
@@ -482,10 +482,10 @@ namespace Hyper_Calculator
 
         private void Virgule()
         {
-            Essai16(textbox);
+            InsérerVirgule(textbox);
         }
 
-        private void Essai16(EditText textBoxOpération)
+        private void InsérerVirgule(EditText textBoxOpération)
         {
             // A leading decimal comma gets a zero in front of it, so an empty box becomes "0,".
             if (textBoxOpération.Text == "")
@@ -687,10 +687,10 @@ namespace Hyper_Calculator
 
         private void Expo()
         {
-            Essai1(textbox, "expo(");
+            InsérerFonction(textbox, "expo(");
         }
 
-        private void Essai1(EditText te, String signe)
+        private void InsérerFonction(EditText te, String signe)
         {
             // With an empty box or the caret at 0 there is no preceding character to test, so the
             // token goes in as it is. This check also keeps Text[-1] from being read.
@@ -717,12 +717,12 @@ namespace Hyper_Calculator
 
         private void LogNep()
         {
-            Essai1(textbox, "ln(");
+            InsérerFonction(textbox, "ln(");
         }
 
         private void LogDec()
         {
-            Essai1(textbox, "log(");
+            InsérerFonction(textbox, "log(");
         }
 
         void inputText(EditText textBox, String text)

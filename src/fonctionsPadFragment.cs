@@ -259,51 +259,51 @@ namespace Hyper_Calculator
 			};
 			ButtonExpo.Click += delegate
 			{
-				Essai1(textBoxOpération, "expo(");
+				InsérerFonction(textBoxOpération, "expo(");
 			};
 			ButtonLn.Click += delegate
 			{
-				Essai1(textBoxOpération, "ln(");
+				InsérerFonction(textBoxOpération, "ln(");
 			};
 			ButtonLog.Click += delegate
 			{
-				Essai1(textBoxOpération, "log(");
+				InsérerFonction(textBoxOpération, "log(");
 			};
 			ButtonCos.Click += delegate
 			{
-				Essai1(textBoxOpération, "Cos(");
+				InsérerFonction(textBoxOpération, "Cos(");
 			};
 			ButtonSin.Click += delegate
 			{
-				Essai1(textBoxOpération, "Sin(");
+				InsérerFonction(textBoxOpération, "Sin(");
 			};
 			ButtonTan.Click += delegate
 			{
-				Essai1(textBoxOpération, "Tan(");
+				InsérerFonction(textBoxOpération, "Tan(");
 			};
 			ButtonAcc.Click += delegate
 			{
-				Essai1(textBoxOpération, "Arccos(");
+				InsérerFonction(textBoxOpération, "Arccos(");
 			};
 			ButtonAsin.Click += delegate
 			{
-				Essai1(textBoxOpération, "Arcsin(");
+				InsérerFonction(textBoxOpération, "Arcsin(");
 			};
 			ButtonAtan.Click += delegate
 			{
-				Essai1(textBoxOpération, "Arctan(");
+				InsérerFonction(textBoxOpération, "Arctan(");
 			};
 			ButtonChy.Click += delegate
 			{
-				Essai1(textBoxOpération, "CosH(");
+				InsérerFonction(textBoxOpération, "CosH(");
 			};
 			ButtonSHy.Click += delegate
 			{
-				Essai1(textBoxOpération, "SinH(");
+				InsérerFonction(textBoxOpération, "SinH(");
 			};
 			ButtonThy.Click += delegate
 			{
-				Essai1(textBoxOpération, "TanH(");
+				InsérerFonction(textBoxOpération, "TanH(");
 			};
 			ButtonPuissance.Click += delegate
 			{
@@ -314,15 +314,15 @@ namespace Hyper_Calculator
 			};
 			ButtonRac.Click += delegate
 			{
-				Essai1(textBoxOpération, "√(");
+				InsérerFonction(textBoxOpération, "√(");
 			};
 			ButtonPi.Click += delegate
 			{
-				Essai1(textBoxOpération, "π");
+				InsérerFonction(textBoxOpération, "π");
 			};
 			buttonX.Click += delegate
 			{
-				Essai1(textBoxOpération, "X");
+				InsérerFonction(textBoxOpération, "X");
 			};
 			// 'E' goes straight after a digit, X, Y or π (for example "3E"). After '!' it becomes
 			// "*1E". Anywhere else it becomes "1E", so the exponent always has a mantissa.
@@ -372,7 +372,7 @@ namespace Hyper_Calculator
 		/// cursor ends an operand. For example, "2" followed by Sin gives "2*Sin(". Uses the same
 		/// set of characters as the '(' handler, so the two should be changed together.
 		/// </summary>
-		private void Essai1(EditText te, string signe)
+		private void InsérerFonction(EditText te, string signe)
 		{
 
 			// SelectionEnd below 1 means the cursor is at the start, so no operand precedes it.
