@@ -252,15 +252,15 @@ namespace Hyper_Calculator
                 i++;
             }
             // les x valeurs
-            String[] vrx = new String[n];
+            String[] inc = new String[n];
             i = 0;
-            while (i < n) { vrx[i] = "x" + (i + 1); i++; }
+            while (i < n) { inc[i] = "x" + (i + 1); i++; }
             i = 0;
             while (i < x)
             {
                 // Each row reads as "x1 = value" with padding on both sides; res must hold at
                 // least x entries.
-                tbx[i].Text = "  " + vrx[i] + " = " + res[i] + "   ";
+                tbx[i].Text = "  " + inc[i] + " = " + res[i] + "   ";
                 i++;
             }
         }

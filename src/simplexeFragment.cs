@@ -2071,12 +2071,11 @@ namespace Hyper_Calculator
 
             for (int incol=1; incol<Y-1; incol++)
             {
-            var ezy= tab[nLigne,incol];
-            int nnn = ezy.Length;
-                for (int lhe = 0; lhe < nnn; lhe++)
+            var cellule= tab[nLigne,incol];
+                for (int position = 0; position < cellule.Length; position++)
                 {
 
-                    if (ezy[lhe] == Convert.ToChar("M"))
+                    if (cellule[position] == Convert.ToChar("M"))
                     {
                     isCoeff = true;
                     }
@@ -2418,16 +2417,16 @@ namespace Hyper_Calculator
                 createRatios(quotienter2, quoterSolution2, nbrQuotient2, r);
             }
 
-            // mmp is the pivot value, read before the pivot row is divided. Every later division
+            // The pivot value is read before the pivot row is divided. Every later division
             // uses this saved copy, so this read must stay ahead of the loop that rewrites the
             // pivot row.
-            string mmp = tab[LigneAAvecIndexPlusBas, colonLigne];
+            string pivot = tab[LigneAAvecIndexPlusBas, colonLigne];
             int intt = 0;
             int intt2 = 0;
-            // The name of the leaving basic variable is kept in stttr before the entering
+            // The name of the leaving basic variable is kept in sortante before the entering
             // variable's name replaces it in column 0. The artificial-column check below needs
             // that old name.
-            string stttr = tab[LigneAAvecIndexPlusBas, 0];
+            string sortante = tab[LigneAAvecIndexPlusBas, 0];
             tab[LigneAAvecIndexPlusBas, 0] = tab[0, colonLigne];
 
             // Compares the leaving name with "a1", "a2", ... up to Y-1. A match marks it as
@@ -2435,8 +2434,7 @@ namespace Hyper_Calculator
             for (int mmm = 1; mmm < Y; mmm++)
             {
                 intt++;
-                string Szz = "a" + intt;
-                if (stttr == Szz)
+                if (sortante == "a" + intt)
                 {
                     isArtificial = true;
                 }
@@ -2449,19 +2447,19 @@ namespace Hyper_Calculator
             for (; mmz < X; mmz++)
             {
                 // The pivot row is still undivided at this point. That is why the factor is
-                // divided by mmp instead of the pivot row being normalised first.
+                // divided by pivot instead of the pivot row being normalised first.
                 if (mmz != LigneAAvecIndexPlusBas && mmz != X - 1)
                 {
 
                     // on divise la colonne correspondent à la variable entrante par le pivot
-                    string left = MettreEnFraction(tab[mmz, colonLigne] + "d" + mmp);
+                    string facteur = MettreEnFraction(tab[mmz, colonLigne] + "d" + pivot);
 
                     mmy = 1;
                     for (; mmy < Y; mmy++)
                     {
                         //On assigne ligne/ pivot à la variable sortante et on l'ajoute à chaque aux autres variables
-                        string elle1 = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + left);
-                        string strr = tab[mmz, mmy] + "s" + elle1;
+                        string produit = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + facteur);
+                        string strr = tab[mmz, mmy] + "s" + produit;
                         tab[mmz, mmy] = MettreEnFraction(strr);
 
 
@@ -2473,21 +2471,21 @@ namespace Hyper_Calculator
             // get their own factor, taken from their own value in the entering column divided by
             // the pivot.
             mmz = X - 1;
-            string elle11 = MettreEnFraction(termes[colonLigne - 1] + "d" + mmp);
-            string elle12 = MettreEnFraction(coefficients[colonLigne - 1] + "d" + mmp);
+            string facteurTermes = MettreEnFraction(termes[colonLigne - 1] + "d" + pivot);
+            string facteurCoefficients = MettreEnFraction(coefficients[colonLigne - 1] + "d" + pivot);
             mmy = 1;
             for (; mmy < Y; mmy++)
             {
 
                 //On assigne ligne/ pivot à la variable sortante et on l'ajoute à chaque aux autres variables de la fonction objectif
-                string elle1 = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + elle11);
-                string strr = termes[mmy - 1] + "s" + elle1;
+                string produit = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + facteurTermes);
+                string strr = termes[mmy - 1] + "s" + produit;
                 termes[mmy - 1] = MettreEnFraction(strr);
 
 
 
-                elle1 = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + elle12);
-                strr = coefficients[mmy - 1] + "s" + elle1;
+                produit = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "m" + facteurCoefficients);
+                strr = coefficients[mmy - 1] + "s" + produit;
                 coefficients[mmy - 1] = MettreEnFraction(strr);
                 // Rebuilds the displayed objective cell from both parts. It is "0" when both are
                 // zero, "cM" when only the M part is set, the plain term alone when M is zero, and
@@ -2521,12 +2519,12 @@ namespace Hyper_Calculator
                 }
                 if (Calcul_Valeur(termes[mmy - 1]) != 0 && Calcul_Valeur(coefficients[mmy - 1]) != 0)
                 {
-                    string sigh = "";
+                    string signe = "";
                     if (Calcul_Valeur(coefficients[mmy - 1]) > 0)
                     {
-                        sigh = "+";
+                        signe = "+";
                     }
-                    tab[mmz, mmy] = termes[mmy - 1] + sigh + coefficients[mmy - 1] + "M";
+                    tab[mmz, mmy] = termes[mmy - 1] + signe + coefficients[mmy - 1] + "M";
                 }
             }
 
@@ -2537,7 +2535,7 @@ namespace Hyper_Calculator
             for (; mmy < Y; mmy++)
             {
                 //On assigne élément / pivot à un élément se trouvant ds la colonne de la variable sortante (dernier terme de ces colonnes sont des ratios et en même temps le 2e terme de la fraction)
-                tab[LigneAAvecIndexPlusBas, mmy] = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "d" + mmp);
+                tab[LigneAAvecIndexPlusBas, mmy] = MettreEnFraction(tab[LigneAAvecIndexPlusBas, mmy] + "d" + pivot);
             }
 
             // Drops the column of the leaving artificial variable. Columns before intt2 are copied
@@ -2548,11 +2546,11 @@ namespace Hyper_Calculator
             {
                 string[] newCoef = new string[Y - 2];
                 string[] newTermes = new string[Y - 2];
-                string[,] treaty = new string[X, Y - 1];
-                // intt2 stays 0 when no header matches stttr.
+                string[,] réduit = new string[X, Y - 1];
+                // intt2 stays 0 when no header matches sortante.
                 for (mmz = 1; mmz < Y; mmz++)
                 {
-                    if (stttr == tab[0, mmz])
+                    if (sortante == tab[0, mmz])
                     {
                         intt2 = mmz;
                         // la colonne avec valeur = intt2;
@@ -2563,14 +2561,14 @@ namespace Hyper_Calculator
                 {
                     for (mmy = 0; mmy < intt2; mmy++)
                     {
-                        treaty[mmz, mmy] = tab[mmz, mmy];
+                        réduit[mmz, mmy] = tab[mmz, mmy];
                     }
                 }
                 for (mmz = 0; mmz < X; mmz++)
                 {
                     for (mmy = intt2 + 1; mmy < Y; mmy++)
                     {
-                        treaty[mmz, mmy - 1] = tab[mmz, mmy];
+                        réduit[mmz, mmy - 1] = tab[mmz, mmy];
                     }
                 }
 
@@ -2588,7 +2586,7 @@ namespace Hyper_Calculator
                 coefficients = newCoef;
                 termes = newTermes;
 
-                return treaty;
+                return réduit;
 
                 
 
@@ -2730,25 +2728,25 @@ namespace Hyper_Calculator
             {
                 // on donne la valeur des variables de la solution à l'aid des autres variables initiales de depart
                 string FV = var + j;
-                bool fino = false;
+                bool trouvé = false;
                 int indice = 0;
-                for (int jji = 1; jji < X - 1; jji++)
+                for (int ligne = 1; ligne < X - 1; ligne++)
                 {
 
-                    if (FV == tab[jji, 0])
+                    if (FV == tab[ligne, 0])
                     {
-                        fino = true;
-                        indice = jji;
+                        trouvé = true;
+                        indice = ligne;
 
                     }
 
                 }
-                if (fino)
+                if (trouvé)
                 {
                     label[0, j].Text = var + j;
                     label[1, j].Text = tab[indice, Y - 1] + "   ";
                 }
-                else if (!fino)
+                else if (!trouvé)
                 {
 
                     label[0, j].Text = var + j;
@@ -2762,7 +2760,7 @@ namespace Hyper_Calculator
            // The displayed Z is minus the -z row value: a leading "-" is blanked, a "-" is put in
            // front of any other non-zero value, and the signs inside are swapped, so "-12" gives
            // " 12", "4" gives "-4" and "-3-2M" gives " 3+2M".
-           char[] chat= label[1, ll].Text.ToCharArray();
+           char[] caractères= label[1, ll].Text.ToCharArray();
             string ft = label[1, ll].Text[0] == '-' || label[1, ll].Text == "0" ? "" : "-";
             for (int i=0; i<label[1, ll].Text.Length; i++)
             {
@@ -2770,23 +2768,23 @@ namespace Hyper_Calculator
                 {
                     if (i == 0)
                     {
-                        chat[i] = ' ';
+                        caractères[i] = ' ';
                     }
                     else
                     {
-                        chat[i] = '+';
+                        caractères[i] = '+';
                     }
 
                 }
                 else if (label[1, ll].Text[i] == Convert.ToChar("+"))
                 {
-                    chat[i] = '-';
+                    caractères[i] = '-';
                 }
         
             }
             for (int i=0; i <label[1, ll].Text.Length; i++)
             {
-                ft= ft+chat[i];
+                ft= ft+caractères[i];
             }
                 label[1, ll].Text = ft+ "   ";
         }

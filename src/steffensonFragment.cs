@@ -404,12 +404,12 @@ namespace Hyper_Calculator
 		{
 			Spinner spinner = (Spinner)sender;
 
-			var toast = ((spinner.GetItemAtPosition (e.Position))).ToString ();
-			if (toast == "∆x") {
+			var choix = spinner.GetItemAtPosition (e.Position).ToString ();
+			if (choix == "∆x") {
 				errorType = "0";
 			}
 
-			if (toast == "Er") {
+			if (choix == "Er") {
 				errorType = "1";
 			}
 		}
